@@ -1,0 +1,59 @@
+using System;
+using System.Text;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Start
+{
+    /// <summary>
+    /// Prints what the screen would show: every active object under the UI root with its texts and
+    /// values, and the platform dialog if one is up.
+    /// </summary>
+    public static class ScreenPrinter
+    {
+        public static void Print()
+        {
+            Console.WriteLine("--- screen ---");
+            foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
+            {
+                if (t.parent == null)
+                    PrintTree(t, string.Empty);
+            }
+            if (NativeSdk.PlatformSdk.PendingConfirm != null)
+                Console.WriteLine("[dialog] " + NativeSdk.PlatformSdk.PendingConfirm);
+            Console.WriteLine("--------------");
+        }
+
+        private static void PrintTree(Transform t, string path)
+        {
+            if (!t.gameObject.activeInHierarchy)
+                return;
+            path = path.Length == 0 ? t.name : path + "/" + t.name;
+            string values = Describe(t.gameObject);
+            if (values.Length > 0)
+                Console.WriteLine(path + values);
+            for (int i = 0; i < t.childCount; i++)
+                PrintTree(t.GetChild(i), path);
+        }
+
+        private static string Describe(GameObject go)
+        {
+            StringBuilder sb = new StringBuilder();
+            Text text = go.GetComponent<Text>();
+            if (text != null)
+                sb.Append(" text=\"").Append(text.text).Append('"');
+            Slider slider = go.GetComponent<Slider>();
+            if (slider != null)
+                sb.Append(" value=").Append(slider.value);
+            RawImage raw = go.GetComponent<RawImage>();
+            if (raw != null)
+                sb.Append(" texture=").Append(raw.texture != null ? raw.texture.name : "none");
+            Image image = go.GetComponent<Image>();
+            if (image != null)
+                sb.Append(" sprite=").Append(image.sprite != null ? image.sprite.name : "none");
+            if (go.GetComponent<Button>() != null)
+                sb.Append(" [button]");
+            return sb.ToString();
+        }
+    }
+}

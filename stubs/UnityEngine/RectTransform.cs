@@ -1,0 +1,53 @@
+// Stand-in for UnityEngine.RectTransform: a Transform with UI anchors, pivot and size. The anchored
+// position is the local position's x/y; offsets are derived from anchored position, size and pivot.
+using System;
+
+namespace UnityEngine
+{
+    public sealed class RectTransform : Transform
+    {
+        Vector2 m_AnchorMin = new Vector2(0.5f, 0.5f);
+        Vector2 m_AnchorMax = new Vector2(0.5f, 0.5f);
+        Vector2 m_Pivot = new Vector2(0.5f, 0.5f);
+        Vector2 m_SizeDelta = new Vector2(100f, 100f);
+
+        public Vector2 anchorMin { get { return m_AnchorMin; } set { m_AnchorMin = value; } }
+        public Vector2 anchorMax { get { return m_AnchorMax; } set { m_AnchorMax = value; } }
+        public Vector2 pivot { get { return m_Pivot; } set { m_Pivot = value; } }
+        public Vector2 sizeDelta { get { return m_SizeDelta; } set { m_SizeDelta = value; } }
+
+        public Vector2 anchoredPosition
+        {
+            get { return new Vector2(m_LocalPosition.x, m_LocalPosition.y); }
+            set { localPosition = new Vector3(value.x, value.y, m_LocalPosition.z); }
+        }
+
+        public Vector3 anchoredPosition3D
+        {
+            get { return m_LocalPosition; }
+            set { localPosition = value; }
+        }
+
+        public Vector2 offsetMin
+        {
+            get { return anchoredPosition - Vector2.Scale(m_SizeDelta, m_Pivot); }
+            set
+            {
+                Vector2 offset = value - offsetMin;
+                m_SizeDelta -= offset;
+                anchoredPosition += Vector2.Scale(offset, Vector2.one - m_Pivot);
+            }
+        }
+
+        public Vector2 offsetMax
+        {
+            get { return anchoredPosition + Vector2.Scale(m_SizeDelta, Vector2.one - m_Pivot); }
+            set
+            {
+                Vector2 offset = value - offsetMax;
+                m_SizeDelta += offset;
+                anchoredPosition += Vector2.Scale(offset, m_Pivot);
+            }
+        }
+    }
+}

@@ -1,0 +1,87 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// Runs the README's start and the server stand-in as the user does: separate processes, the
+    /// start fed a command script on stdin.
+    /// </summary>
+    public static class Runner
+    {
+        private static string Dir
+        {
+            get { return AppContext.BaseDirectory; }
+        }
+
+        public static Process StartServer()
+        {
+            Process p = Spawn("Server.dll", string.Empty);
+            string line;
+            while ((line = p.StandardOutput.ReadLine()) != null && !line.Contains("cdn on"))
+            {
+            }
+            Assert.NotNull(line);
+            // Keep draining its output so it never blocks on a full pipe.
+            new Thread(() => { while (p.StandardOutput.ReadLine() != null) { } }) { IsBackground = true }.Start();
+            return p;
+        }
+
+        public static void Stop(Process p)
+        {
+            if (!p.HasExited)
+                p.Kill(true);
+            p.WaitForExit();
+        }
+
+        /// <summary>Runs the start with the script and returns everything it printed.</summary>
+        public static string RunStart(string script, string persistent = null, string args = "")
+        {
+            persistent = persistent ?? Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"));
+            Process p = Spawn("Start.dll", "--speed 0 --persistent " + persistent + " " + args);
+            StringBuilder output = new StringBuilder();
+            Thread reader = new Thread(() =>
+            {
+                string line;
+                while ((line = p.StandardOutput.ReadLine()) != null)
+                    lock (output)
+                        output.AppendLine(line);
+            });
+            reader.Start();
+            p.StandardInput.Write(script.Replace("\r", string.Empty) + "\nquit\n");
+            p.StandardInput.Close();
+            if (!p.WaitForExit(120000))
+                p.Kill(true);
+            reader.Join(5000);
+            lock (output)
+                return output.ToString();
+        }
+
+        private static Process Spawn(string dll, string args)
+        {
+            ProcessStartInfo info = new ProcessStartInfo("dotnet", Path.Combine(Dir, dll) + " " + args)
+            {
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = false,
+                UseShellExecute = false,
+                StandardOutputEncoding = Encoding.UTF8,
+            };
+            return Process.Start(info);
+        }
+
+        /// <summary>Index of text in output at or after from; fails when it is missing.</summary>
+        public static int Find(string output, string text, int from = 0)
+        {
+            int i = output.IndexOf(text, from, StringComparison.Ordinal);
+            Assert.True(i >= 0, "missing \"" + text + "\" in output:\n" + output);
+            return i;
+        }
+    }
+}
