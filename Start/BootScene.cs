@@ -1,11 +1,13 @@
-using Assets.Plugins.Scripts;
+using Assets.Scripts.Manager;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 namespace Start
 {
     /// <summary>
-    /// The objects the boot scene holds: UIRoot with its canvases and layers, and the inactive
-    /// "Driver" object that gets Driver (with uiRoot set) before it is activated.
+    /// The objects the boot scene holds: UIRoot with its canvases and layers, AudioManager on a kept
+    /// object, and the inactive "Driver" object that gets Driver (with uiRoot set) before it is
+    /// activated. Loading "Fight" builds that scene.
     /// </summary>
     public static class BootScene
     {
@@ -21,6 +23,16 @@ namespace Start
             sceneCanvas.AddComponent<Canvas>();
             Child(sceneCanvas, "NickLayer");
             Child(uiRoot, "UI Camera").AddComponent<Camera>();
+
+            GameObject audio = new GameObject("AudioManager");
+            Object.DontDestroyOnLoad(audio);
+            audio.AddComponent<AudioManager>();
+
+            SceneManager.sceneLoaded += (scene, mode) =>
+            {
+                if (scene.name == "Fight")
+                    FightScene.Build();
+            };
 
             GameObject driver = new GameObject("Driver");
             driver.SetActive(false);

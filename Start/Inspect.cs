@@ -23,7 +23,7 @@ namespace Start
                     for (int i = n; i < parts.Length; i++)
                     {
                         Type t = value == null ? type : value.GetType();
-                        BindingFlags flags = BindingFlags.Public | BindingFlags.NonPublic | (value == null ? BindingFlags.Static : BindingFlags.Instance);
+                        BindingFlags flags = BindingFlags.Public | BindingFlags.NonPublic | (value == null ? BindingFlags.Static | BindingFlags.FlattenHierarchy : BindingFlags.Instance);
                         FieldInfo f = t.GetField(parts[i], flags);
                         PropertyInfo p = f == null ? t.GetProperty(parts[i], flags) : null;
                         if (f == null && p == null)

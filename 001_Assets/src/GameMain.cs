@@ -110,12 +110,8 @@ public class GameMain : SingletonMonoBehavior<GameMain>
         SingletonMonoBehavior<ResManager>.Instance.Load("conf/" + this.m_ConfFileList[this.m_LoadConfIndex], ResItemType.Bytes, delegate (ResLoadItem resItem) {
             byte[] buffer = resItem.bytes;
             string s = this.m_ConfFileList[this.m_LoadConfIndex];
-            // Title-casing turns a name such as "match.conf" into "Match.Conf", and the ordinal
-            // search below looks for ".conf" in that form.
             s = Thread.CurrentThread.CurrentCulture.TextInfo.ToTitleCase(s);
-            // For "match.conf" this builds "Conf.Match.ConfConfList", because the title-cased
-            // ".Conf" remains and only a lowercase ".conf" is cut off.
-            s = "Conf." + s.Substring(0, s.IndexOf(".conf", StringComparison.Ordinal)) + "ConfList";
+            s = "Conf." + s.Substring(0, s.IndexOf(".conf", StringComparison.OrdinalIgnoreCase)) + "ConfList";
             // A file with no matching type is skipped without a log, but the index still moves on
             // so the chain does not stop.
             Type type = Assembly.GetCallingAssembly().GetType(s);
@@ -124,7 +120,7 @@ public class GameMain : SingletonMonoBehavior<GameMain>
                 MemoryStream source = new MemoryStream(buffer);
                 try
                 {
-                    MethodInfo method = typeof(Serializer).GetMethod("Deserialize");
+                    MethodInfo method = typeof(Serializer).GetMethod("Deserialize", new Type[] { typeof(Stream) });
                     MethodInfo info2 = method.MakeGenericMethod(new Type[]{type});
                     object obj2 = info2.Invoke(null, new object[]{source});
                     // Add throws on a duplicate key; that exception is caught below, so the table

@@ -1,7 +1,9 @@
 // Stand-in for the game's CDN and game server: one console program listening on 127.0.0.1 only.
-// The ports come from the settings the client reads (StreamingAssets/UrlList_Android.txt).
+// The ports come from the settings the client reads (StreamingAssets/UrlList_Android.txt for the
+// CDN, the served game_first.txt for the game server).
 using System;
 using System.IO;
+using System.Text.Json;
 using System.Threading;
 
 namespace Server
@@ -15,6 +17,10 @@ namespace Server
             Uri firstUrl = new Uri(Settings.Read(Path.Combine(streaming, "UrlList_Android.txt"), "game_first_url"));
             Cdn cdn = new Cdn(Path.Combine(root, "stubs/Server/cdn"), firstUrl.Port);
             cdn.Start();
+            int port = GamePort(Path.Combine(root, "stubs/Server/cdn/game_first.txt"));
+            GameServer game = new GameServer(port);
+            game.Start();
+            Console.WriteLine("[Server] game on 127.0.0.1:" + port);
             Console.WriteLine("[Server] cdn on http://127.0.0.1:" + firstUrl.Port + "/");
             // Runs until killed or stdin closes with "quit".
             string line;
@@ -26,7 +32,15 @@ namespace Server
             if (line == null)
                 Thread.Sleep(Timeout.Infinite);
             cdn.Stop();
+            game.Stop();
             return 0;
+        }
+
+        /// <summary>The game server's port: game_first's server.port, which the client connects to.</summary>
+        private static int GamePort(string gameFirst)
+        {
+            using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(gameFirst).TrimStart('\uFEFF')))
+                return doc.RootElement.GetProperty("server").GetProperty("port").GetInt32();
         }
 
         public static string FindRoot(string[] args)

@@ -1,6 +1,5 @@
 // Stand-in for UnityEngine's coroutine types: Coroutine, YieldInstruction, WaitForSeconds,
 // WaitForEndOfFrame, CustomYieldInstruction, AsyncOperation. EngineLoop resumes them.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 

@@ -24,11 +24,6 @@ namespace UnityEngine
             EngineLoop.Register(m_Transform);
         }
 
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
-
         internal GameObject(string name, bool asset, Type transformType)
         {
             this.name = name;

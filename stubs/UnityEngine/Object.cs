@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Object: identity, name, "destroyed equals null", Instantiate (deep copy of a
-// GameObject hierarchy and its components), Destroy (end of frame), DontDestroyOnLoad, FindObjectOfType.
+// GameObject hierarchy and its components), Destroy (end of frame), DontDestroyOnLoad, FindObjectsOfType.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -63,45 +63,9 @@ namespace UnityEngine
             return copy;
         }
 
-        public static Object Instantiate(Object original)
-        {
-            return Cloner.Instantiate(original, null, false, null, null);
-        }
+        public static Object Instantiate(Object original) { return Cloner.Instantiate(original); }
 
-        public static Object Instantiate(Object original, Transform parent)
-        {
-            return Cloner.Instantiate(original, parent, false, null, null);
-        }
-
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
-        {
-            return Cloner.Instantiate(original, parent, instantiateInWorldSpace, null, null);
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            return Cloner.Instantiate(original, null, true, position, rotation);
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
-        {
-            return Cloner.Instantiate(original, parent, true, position, rotation);
-        }
-
-        public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent); }
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-        {
-            return (T)Instantiate((Object)original, parent, worldPositionStays);
-        }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            return (T)Instantiate((Object)original, position, rotation);
-        }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            return (T)Instantiate((Object)original, position, rotation, parent);
-        }
+        public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Instantiate(original); }
 
         public static void Destroy(Object obj) { Destroy(obj, 0f); }
 
@@ -171,7 +135,8 @@ namespace UnityEngine
         static readonly Dictionary<Type, List<FieldInfo>> s_FieldCache = new Dictionary<Type, List<FieldInfo>>();
         static readonly MethodInfo s_MemberwiseClone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
 
-        internal static Object Instantiate(Object original, Transform parent, bool worldSpace, Vector3? position, Quaternion? rotation)
+        // The copy of a scene or prefab object is a new scene root at the original's world position.
+        internal static Object Instantiate(Object original)
         {
             if (ReferenceEquals(original, null) || original.m_Destroyed)
             {
@@ -197,26 +162,9 @@ namespace UnityEngine
             }
 
             Transform t = dst.transform;
-            Transform srcT = srcGo.transform;
-            t.m_LocalScale = srcT.m_LocalScale;
-            if (position.HasValue)
-            {
-                t.m_LocalPosition = position.Value;
-                t.m_LocalRotation = rotation.Value;
-                if (parent != null) t.SetParentInternal(parent, true);
-            }
-            else if (parent != null)
-            {
-                t.m_LocalPosition = worldSpace ? srcT.position : srcT.m_LocalPosition;
-                t.m_LocalRotation = worldSpace ? srcT.rotation : srcT.m_LocalRotation;
-                t.SetParentInternal(parent, worldSpace);
-            }
-            else
-            {
-                t.m_LocalPosition = srcT.position;
-                t.m_LocalRotation = srcT.rotation;
-            }
-            if (t.m_Parent == null) EngineLoop.AddRoot(t);
+            t.m_LocalPosition = srcGo.transform.position;
+            t.m_LocalRotation = srcGo.transform.rotation;
+            EngineLoop.AddRoot(t);
 
             foreach (Object o in map.Values)
             {
@@ -283,7 +231,7 @@ namespace UnityEngine
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
                         if (typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
-                        if (f.IsInitOnly || (f.Attributes & FieldAttributes.NotSerialized) != 0 && !engine) continue;
+                        if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) && !engine) continue;
                         if (!engine && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
                         if (!engine && !IsSerializableType(f.FieldType)) continue;
                         list.Add(f);
@@ -303,7 +251,7 @@ namespace UnityEngine
             return !t.IsAbstract && !t.IsInterface && !t.IsGenericType && IsMarkedSerializable(t) && !typeof(Delegate).IsAssignableFrom(t);
         }
 
-        static bool IsMarkedSerializable(Type t) { return (t.Attributes & TypeAttributes.Serializable) != 0; }
+        static bool IsMarkedSerializable(Type t) { return t.IsDefined(typeof(SerializableAttribute), false); }
 
         static void CopyFields(Component src, Component dst, Dictionary<Object, Object> map)
         {

@@ -1,7 +1,5 @@
 // Stand-in for UnityEngine.RectTransform: a Transform with UI anchors, pivot and size. The anchored
 // position is the local position's x/y; offsets are derived from anchored position, size and pivot.
-using System;
-
 namespace UnityEngine
 {
     public sealed class RectTransform : Transform

@@ -2,8 +2,6 @@ namespace behaviac {
 	using UnityEngine;
 
 	using Conf;
-	using Spine;
-	using Spine.Unity;
 	using Assets.Scripts.Core.Config;
 	using Assets.Scripts.Core.Res;
 	using Assets.Scripts.Fight.Logic;

@@ -3,8 +3,6 @@ namespace behaviac {
 	using System.Collections.Generic;
 	using System;
 	using Conf;
-	using Spine;
-	using Spine.Unity;
 	using Assets.Scripts.Core.Config;
 	using Assets.Scripts.Core.Res;
 	using Assets.Scripts.Fight.Logic;
@@ -587,7 +585,7 @@ namespace behaviac {
 		{
 			var ball = MatchManager.Instance.mainBall;
 			// 防止检查到球在空中,等待机会移动拾取，期间已经其他阶段了
-			if (ball.curBallActType != BallActionType.Idle && ball.curBallActType != BallActionType.Physics
+			if (ball.curBallActType != BallActionType.None && ball.curBallActType != BallActionType.Physics
 				||
 			    MatchManager.Instance.gamePhase == MatchGamePhase.End
 				||

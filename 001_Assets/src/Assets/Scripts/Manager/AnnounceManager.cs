@@ -2,7 +2,6 @@ namespace Assets.Scripts.Manager
 {
     using Assets.Plugins.Scripts;
     using Assets.Scripts.Utils;
-    using MiniJSON;
     using System.Collections;
     using UnityEngine;
 

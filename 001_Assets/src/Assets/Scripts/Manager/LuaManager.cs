@@ -119,7 +119,7 @@ namespace Assets.Scripts.Manager
             // Registers the pb module before running main, so scripts can require it during their
             // first load.
             m_LuaEnv = new LuaEnv();
-            m_LuaEnv.AddBuildin("pb", LuaDLL.Lua.LoadPb);
+            m_LuaEnv.AddBuildin("pb", XLua.LuaDLL.Lua.LoadPb);
             // Published before main runs, so Lua code can reach this manager as the global luaMgr
             // while loading.
             m_LuaEnv.Global.Set("luaMgr", this);

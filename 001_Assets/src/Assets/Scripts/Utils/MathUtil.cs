@@ -9,7 +9,7 @@ namespace Assets.Scripts.Utils
     public static class MathUtil
     {
         //获得两个方向之间的夹角
-        public static float GetXzRotateAngle(Vector3 dir1, Vector3 dir2)
+        public static float GetXzRotateAngle(this Vector3 dir1, Vector3 dir2)
         {
             Vector2 dirXz1 = new Vector2(dir1.x, dir1.z);
             Vector2 dirXz2 = new Vector2(dir2.x, dir2.z);
@@ -36,7 +36,7 @@ namespace Assets.Scripts.Utils
         }
 
         //计算矢量和X=>Z的夹角，一律是[0 360的正方向]
-        public static float GetYawByVector2(Vector2 dir)
+        public static float GetYawByVector2(this Vector2 dir)
         {
             // Vector2.Angle is unsigned (0 to 180), so a negative x is mirrored to give a
             // clockwise yaw from +Z. Example: (-1, 0) gives 270.
@@ -75,7 +75,7 @@ namespace Assets.Scripts.Utils
             return Mathf.Sqrt(dist);
         }
 
-        public static float GetFraction(float value)
+        public static float GetFraction(this float value)
         {
             // The cast truncates toward zero, so negative input gives a negative fraction.
             // Example: -1.25 gives -0.25.

@@ -5,7 +5,6 @@ using Assets.Scripts.Fight;
 using Assets.Scripts.Fight.Field;
 using Assets.Scripts.Fight.Player;
 using global::Plugins.Utils;
-using LuaItf;
 using Plugins.Utils;
 using Protocol;
 using UnityEngine;
@@ -106,7 +105,7 @@ namespace Assets.Scripts.Utils
         /// <summary>
         /// 是否是此动画
         /// </summary>
-        public static bool IsPlayAnimation(Animator animator, string animationName)
+        public static bool IsPlayAnimation(this Animator animator, string animationName)
         {
             // Only the first clip on layer 0 is checked. If no clip is playing, the [0] index
             // throws.
@@ -132,7 +131,7 @@ namespace Assets.Scripts.Utils
         }
 
         //是否在防守范围内
-        public static bool IsInDefenceArea(PlayerController beDefender, PlayerController defender)
+        public static bool IsInDefenceArea(this PlayerController beDefender, PlayerController defender)
         {
             Vector3 defenderPos = defender.Position;
             float defenceAreaDist = 2.3f;
@@ -177,7 +176,7 @@ namespace Assets.Scripts.Utils
             return FieldAreaCheckUtil.GetPositionInField(threePointPosition);
         }
 
-        public static void SetLayer(GameObject gameObj, int layer)
+        public static void SetLayer(this GameObject gameObj, int layer)
         {
             gameObj.layer = layer;
             for (int i = 0; i < gameObj.transform.childCount; i++)

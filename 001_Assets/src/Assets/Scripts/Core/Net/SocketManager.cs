@@ -249,7 +249,7 @@ namespace Assets.Scripts.Core.Net
                     {
                         // Serializer.Deserialize is generic, so it is bound to the runtime type
                         // through reflection.
-                        MethodInfo method = typeof(Serializer).GetMethod("Deserialize");
+                        MethodInfo method = typeof(Serializer).GetMethod("Deserialize", new Type[] { typeof(Stream) });
                         MethodInfo generic = method.MakeGenericMethod(t);
                         obj = generic.Invoke(null, new object[] { stream });
                         //反序列化后debug;

@@ -101,7 +101,7 @@ namespace Assets.Scripts.Core.Res
                     loadInfo.path = path;
                     loadInfo.isAbLoad = ResHelper.IsAbLoad(path);
                     loadInfo.resPath = ResHelper.GetResPath(loadInfo.isAbLoad, path);
-                    if (resType == ResItemType.Auto)
+                    if (resType == ResItemType.None)
                     {
                         loadInfo.resType = ResHelper.GetItemType(path);
                     }

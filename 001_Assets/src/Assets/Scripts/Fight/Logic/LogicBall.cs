@@ -3,14 +3,12 @@ using Protocol;
 using Assets.Scripts.Fight;
 using Assets.Scripts.Fight.Player.Action;
 using Assets.Scripts.Fight.Player;
-using SYVENEXGameLogic.Common;
 using Assets.Scripts.Fight.Ball.Action;
 using Assets.Scripts.Fight.Match.Action;
 using Assets.Scripts.Fight.Match;
 using Assets.Scripts.Utils;
 using Assets.Scripts.Fight.Logic;
 using Conf;
-using Entitas;
 using UnityEngine;
 
 namespace Assets.Scripts.Fight.Logic {

@@ -229,7 +229,7 @@ namespace Assets.Scripts.Fight.Player {
                             // on the hero, and only while the hero's team is defending.
                             prevMarkPlayer.HideDisturbArea();
                             PlayerController hero = MatchManager.Instance.hero;
-                            if (MatchManager.Instance.curHoldTeamSide != TeamSide.TeamNone &&
+                            if (MatchManager.Instance.curHoldTeamSide != TeamSide.None &&
                                 hero.logicPlayer.GetTeamSide() != MatchManager.Instance.curHoldTeamSide) {
                                 hero.ShowDisturbArea();
                             }
@@ -844,7 +844,7 @@ namespace Assets.Scripts.Fight.Player {
             if (logicPlayer.IsHost() && ballController != null && MatchManager.Instance.gamePhase != MatchGamePhase.End &&
                 MatchManager.Instance.curMatchActType != MatchActType.Over && MatchManager.Instance.curMatchActType != MatchActType.Extra) {
                 float pickDist = MatchManager.Instance.pickUpDist;
-                if (ballController.logicBall.actType == Ball.Action.BallActionType.Idle ||
+                if (ballController.logicBall.actType == Ball.Action.BallActionType.None ||
                     ballController.logicBall.actType == Ball.Action.BallActionType.Physics) {
                     Vector3 ballPos = ballController.Position;
                     float dist = MathUtil.DistanXz(Position, ballPos);
@@ -937,7 +937,7 @@ namespace Assets.Scripts.Fight.Player {
         /// so the callback checks the key again before adding. Once loaded, calling again replays
         /// the particles instead of creating a new effect.
         /// </summary>
-        public void AddEffect(string effName, Vector3 pos, bool stayOnGround = false, bool resetEulerAngle = false, Action onEffectLoad = null) {
+        public void AddEffect(string effName, Vector3 pos, bool stayOnGround = false, bool resetEulerAngle = false, System.Action onEffectLoad = null) {
             if (!m_EffectDict.ContainsKey(effName)) {
                 EffectManager.Instance.ShowEffect(effName, gameObject.transform, pos, delegate (EffectController effect) {
                     if (!m_EffectDict.ContainsKey(effName)) {

@@ -1,6 +1,4 @@
 using Assets.Scripts.Core.Res;
-using Assets.Scripts.Events;
-using Assets.Scripts.Scene;
 using Assets.Scripts.Utils;
 using System;
 using System.Collections.Generic;

@@ -4,11 +4,7 @@ using Assets.Scripts.Fight.Logic;
 using Assets.Scripts.Fight.Player;
 using Assets.Scripts.Fight.Player.Action;
 using Assets.Scripts.Fight.Match;
-using Assets.Scripts.Fight.Mode;
 using Assets.Scripts.Utils;
-using Assets.Scripts.Sound;
-using Com.Proto;
-using Assets.Scripts.Fight.Controller;
 
 namespace Assets.Scripts.Fight.Ball.Action
 {

@@ -42,7 +42,7 @@ namespace Assets.Scripts.Fight.Ball.Action
             // the current shooting side outside the arc, outside training, and not by chipout or
             // intercept. OnActionEnd removes it by the same name.
             if (attachPlayerSide != MatchManager.Instance.curShootSide &&
-                MatchManager.Instance.curShootSide != TeamSide.NONE &&
+                MatchManager.Instance.curShootSide != TeamSide.None &&
                 attachPlayerSide == heroSide &&
                 !FieldAreaCheckUtil.IsInThreePointArea(target.Position) &&
                 MatchManager.Instance.mapType != MapType.Train &&

@@ -38,7 +38,7 @@ namespace Assets.Scripts.Fight.Match.Action
             m_Timer = new vp_Timer.Handle();
             // The delay leaves time for the tip to show before play resets.
             vp_Timer.In(2f, () => {
-                MatchManager.Instance.mainBall.ChangeToManual();
+                MatchManager.Instance.mainBall.ChangeToManual(MatchManager.Instance.mainBall.logicBall.playerLocation, Player.Action.PlayerActionType.None);
                 MatchManager.Instance.InteruptAllPlayer();
                 if (MatchManager.Instance.mapType == MapType.Pve)
                     gameAct.SimMatchState(2);

@@ -230,7 +230,7 @@ namespace Assets.Scripts.Fight.Player.Action
         {
             if (!m_HasCatchedBall && isReboundSuccess)
             {
-                float distance = MathUtil.DistanXz(BallController.instance.Position, FieldConst.BasketNetCenter);
+                float distance = MathUtil.DistanXz(BallController.instance.Position, Field.FieldConst.BasketNetCenter);
                 // No catch while the ball is within 0.313 horizontally of the net centre, so a
                 // ball still over the rim is not taken.
                 if (distance > 0.313f)

@@ -1,9 +1,7 @@
 using Assets.Scripts.Const;
 using Assets.Scripts.Fight.Logic;
 using Assets.Scripts.Fight.Match;
-using Assets.Scripts.Fight.Player.Logic;
 using Assets.Scripts.Manager;
-using Assets.Scripts.Util;
 using UnityEngine;
 using Assets.Scripts.Fight.Ball;
 using Assets.Scripts.Fight.Ball.Action;

@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using Assets.Scripts.Utils;
-using Assets.Scripts.Fight.Item;
-using Assets.Scripts.Fight.Panel;
 using Assets.Scripts.Manager;
 using Assets.Scripts.Fight.Player;
 using Assets.Scripts.Fight.Match;
