@@ -194,6 +194,13 @@ namespace XLua
             }
             if (m.IsGenericMethodDefinition && m.GetGenericArguments().Length == 1 && first.IsGenericParameter)
             {
+                foreach (Type constraint in first.GetGenericParameterConstraints())
+                {
+                    if (!constraint.ContainsGenericParameters && !constraint.IsAssignableFrom(type))
+                    {
+                        return null;
+                    }
+                }
                 try
                 {
                     return m.MakeGenericMethod(type);
