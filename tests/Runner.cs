@@ -20,6 +20,18 @@ namespace Tests
             get { return AppContext.BaseDirectory; }
         }
 
+        /// <summary>The project root (the folder holding Assembly-CSharp.csproj).</summary>
+        public static string Root
+        {
+            get
+            {
+                string dir = Dir;
+                while (!File.Exists(Path.Combine(dir, "Assembly-CSharp.csproj")))
+                    dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+                return dir;
+            }
+        }
+
         public static Process StartServer()
         {
             Process p = Spawn("Server.dll", string.Empty);
@@ -40,8 +52,11 @@ namespace Tests
             p.WaitForExit();
         }
 
-        /// <summary>Runs the start with the script and returns everything it printed.</summary>
-        public static string RunStart(string script, string persistent = null, string args = "")
+        /// <summary>
+        /// Runs the start with the script and returns everything it printed. At a line "@stop" the
+        /// script waits until the start has run the lines before it, then stops the given server.
+        /// </summary>
+        public static string RunStart(string script, string persistent = null, string args = "", Process stop = null)
         {
             persistent = persistent ?? Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"));
             Process p = Spawn("Start.dll", "--speed 0 --persistent " + persistent + " " + args);
@@ -54,7 +69,19 @@ namespace Tests
                         output.AppendLine(line);
             });
             reader.Start();
-            p.StandardInput.Write(script.Replace("\r", string.Empty) + "\nquit\n");
+            string[] parts = script.Replace("\r", string.Empty).Split("@stop");
+            for (int i = 0; i < parts.Length; i++)
+            {
+                p.StandardInput.Write(parts[i] + "\n");
+                if (i == parts.Length - 1)
+                    break;
+                p.StandardInput.Write("#sync" + i + "\n");
+                p.StandardInput.Flush();
+                while (!p.HasExited && !output.ToString().Contains("> #sync" + i))
+                    Thread.Sleep(20);
+                Stop(stop);
+            }
+            p.StandardInput.Write("quit\n");
             p.StandardInput.Close();
             if (!p.WaitForExit(120000))
                 p.Kill(true);

@@ -94,6 +94,7 @@ namespace Server
         private readonly TcpClient m_Client;
         private readonly NetworkStream m_Stream;
         private readonly object m_SendLock = new object();
+        private readonly string m_Peer;
         public int roleId;
         public string roleName;
 
@@ -102,11 +103,12 @@ namespace Server
             m_Server = server;
             m_Client = client;
             m_Stream = client.GetStream();
+            m_Peer = client.Client.RemoteEndPoint.ToString();
         }
 
         public void Log(string msg)
         {
-            Console.WriteLine("[Server] " + m_Client.Client.RemoteEndPoint + " " + msg);
+            Console.WriteLine("[Server] " + m_Peer + " " + msg);
         }
 
         public void Run()

@@ -136,7 +136,7 @@ namespace Assets.Scripts.Core.Net
                 }
                 else
                 {
-                    m_Socket.BeginReceive(m_MsgReader.buffer, 0, MsgReader.BUFFER_SIZE, SocketFlags.None, OnReveive, m_MsgReader);
+                    ChangeToCloseState();
                 }
             }
             catch (SocketException e)
