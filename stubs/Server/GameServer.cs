@@ -1,6 +1,6 @@
 // Game-server side of the stand-in: TCP on 127.0.0.1. A client first sends the raw password, then
 // frames [u16 BE len][u16 BE cmd][protobuf body] (len counts cmd and body) both ways, with the
-// project's Protocol classes. It keeps no accounts beyond the connection.
+// project's Protocol classes. It keeps no accounts beyond the connection; PvP rooms are in PvpRoom.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,6 +19,7 @@ namespace Server
 
         private readonly TcpListener m_Listener;
         private int m_NextRoleId = 1000;
+        private readonly Dictionary<int, Session> m_Waiting = new Dictionary<int, Session>();
 
         public GameServer(int port)
         {
@@ -59,7 +60,7 @@ namespace Server
             return Interlocked.Increment(ref m_NextRoleId);
         }
 
-        public virtual void Handle(Session s, int cmd, byte[] body)
+        public void Handle(Session s, int cmd, byte[] body)
         {
             switch (cmd)
             {
@@ -75,16 +76,48 @@ namespace Server
                     s.Send(10101, new sc_10101 { platform = login.platform, acct_id = login.acct_id, acct_name = login.acct_name, token = Guid.NewGuid().ToString("N") });
                     s.Send(10103, new sc_10103 { id = s.roleId, name = login.acct_name });
                     break;
+                case 10310:
+                    int type = Serializer.Deserialize<cs_10310>(new MemoryStream(body)).type;
+                    s.Log("waits for a " + type + "v" + type + " room");
+                    lock (m_Waiting)
+                    {
+                        Session other;
+                        if (m_Waiting.TryGetValue(type, out other) && other != s)
+                        {
+                            m_Waiting.Remove(type);
+                            new PvpRoom(type, new List<Session> { other, s });
+                        }
+                        else
+                        {
+                            m_Waiting[type] = s;
+                        }
+                    }
+                    break;
                 default:
+                    if (s.room != null)
+                    {
+                        s.room.Handle(s, cmd, body);
+                        break;
+                    }
                     s.Log("rejects cmd " + cmd);
                     s.Send(10003, new sc_10003 { cmd = cmd, code = 1, msg = "unsupported" });
                     break;
             }
         }
 
-        public virtual void Closed(Session s)
+        public void Closed(Session s)
         {
             s.Log("closed");
+            lock (m_Waiting)
+            {
+                foreach (int type in new List<int>(m_Waiting.Keys))
+                {
+                    if (m_Waiting[type] == s)
+                        m_Waiting.Remove(type);
+                }
+            }
+            if (s.room != null)
+                s.room.Leave(s);
         }
     }
 
@@ -97,6 +130,7 @@ namespace Server
         private readonly string m_Peer;
         public int roleId;
         public string roleName;
+        public PvpRoom room;
 
         public Session(GameServer server, TcpClient client)
         {

@@ -385,6 +385,21 @@ namespace Protocol
             { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
     }
 
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"cs_10310")]
+    public class cs_10310 : global::ProtoBuf.IExtensible
+    {
+        private int _type;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int type
+        {
+            get { return _type; }
+            set { _type = value; }
+        }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"sc_10310")]
     public class sc_10310 : global::ProtoBuf.IExtensible
     {

@@ -1,0 +1,238 @@
+// PvP side of the game-server stand-in: pairs two waiting clients into a room on the PvP map of the
+// requested type (cs_10310 type: 1 = 1v1 on map 2001, 3 = 3v3 on map 2002, where clients take
+// locations 1 and 2 and AI players fill 3-6, each hosted by the client of its team). It sends the
+// map, roster and states, relays player and ball states, rules contested balls (first request
+// wins) and scores, runs the match clock and hands a dropped client's players to the other client.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using ProtoBuf;
+using Protocol;
+
+namespace Server
+{
+    public class PvpRoom
+    {
+        private const int MatchTime = 180000;
+        private const int HoldTime = 18000;
+        private const int StartDelay = 3000;
+        private const int RulingTime = 500;
+        private const int Ready = 1, Jump = 2, Game = 3, Over = 5;
+        private const int Shoot = 4;
+
+        private readonly Dictionary<Session, int> m_Locations = new Dictionary<Session, int>();
+        private readonly List<UnitInfo> m_Units = new List<UnitInfo>();
+        private readonly HashSet<Session> m_Loaded = new HashSet<Session>();
+        private readonly Dictionary<int, long> m_Rulings = new Dictionary<int, long>();
+        private readonly object m_Lock = new object();
+        private int m_Act = Ready;
+        private int m_Blue, m_Red;
+        private long m_EndTime;
+        private int m_ShotLocation;
+        private bool m_ShotThree;
+        private Timer m_Clock;
+
+        public PvpRoom(int type, List<Session> sessions)
+        {
+            int mapId = type == 1 ? 2001 : 2002;
+            for (int i = 0; i < sessions.Count; i++)
+            {
+                m_Locations[sessions[i]] = i + 1;
+                m_Units.Add(new UnitInfo { player_id = sessions[i].roleId, location = i + 1, conf_id = 101 + i, nick_name = sessions[i].roleName });
+                sessions[i].room = this;
+            }
+            for (int loc = sessions.Count + 1; type == 3 && loc <= 6; loc++)
+                m_Units.Add(new UnitInfo { player_id = -loc, location = loc, conf_id = 101 + loc - 1, is_ai = (uint)(2 - loc % 2) });
+            foreach (Session s in sessions)
+            {
+                s.Log("room map " + mapId + " location " + m_Locations[s]);
+                s.Send(10310, new sc_10310 { map_id = mapId });
+                sc_10321 list = new sc_10321();
+                list.unit_list.AddRange(m_Units);
+                s.Send(10321, list);
+                s.Send(10328, State(Ready));
+            }
+        }
+
+        private sc_10328 State(int act)
+        {
+            return new sc_10328 { match_state = new MatchState { match_act = act, score_blue = m_Blue, score_red = m_Red } };
+        }
+
+        private static long Now()
+        {
+            return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+        }
+
+        private sc_10333 Hold(int location, int type, long now)
+        {
+            return new sc_10333 { location = location, type = type, all_time = Math.Max(0, m_EndTime - now), end_time = now + HoldTime, curr_time = now };
+        }
+
+        private void ToAll(int cmd, object msg)
+        {
+            foreach (Session s in m_Locations.Keys)
+                s.Send(cmd, msg);
+        }
+
+        private void ToOthers(Session from, int cmd, byte[] body)
+        {
+            foreach (Session s in m_Locations.Keys)
+            {
+                if (s != from)
+                    s.SendRaw(cmd, body);
+            }
+        }
+
+        /// <summary>The first request of a kind within the ruling time wins.</summary>
+        private bool Rule(int kind)
+        {
+            long now = Now();
+            long last;
+            if (m_Rulings.TryGetValue(kind, out last) && now - last < RulingTime)
+                return false;
+            m_Rulings[kind] = now;
+            return true;
+        }
+
+        public void Handle(Session s, int cmd, byte[] body)
+        {
+            lock (m_Lock)
+            {
+                switch (cmd)
+                {
+                    case 10323:
+                        m_Loaded.Add(s);
+                        if (m_Loaded.Count == m_Locations.Count && m_Act == Ready)
+                        {
+                            m_Act = Jump;
+                            ToAll(10322, new sc_10322 { seed = (uint)new Random().Next() });
+                            ToAll(10328, State(Jump));
+                        }
+                        break;
+                    case 10324:
+                        cs_10324 ps = Serializer.Deserialize<cs_10324>(new MemoryStream(body));
+                        sc_10324 relay = new sc_10324();
+                        relay.unit_state_list.Add(ps.unit_state);
+                        MemoryStream ms = new MemoryStream();
+                        Serializer.Serialize(ms, relay);
+                        ToOthers(s, 10324, ms.ToArray());
+                        break;
+                    case 10325:
+                        BallState ball = Serializer.Deserialize<cs_10325>(new MemoryStream(body)).ball_state;
+                        if (ball != null && ball.ball_act == Shoot)
+                        {
+                            m_ShotLocation = ball.p_location;
+                            m_ShotThree = ball.is_three_point;
+                        }
+                        ToOthers(s, 10325, body);
+                        break;
+                    case 10326:
+                        int picker = Serializer.Deserialize<cs_10326>(new MemoryStream(body)).location;
+                        bool granted = Rule(10326);
+                        s.Log("pickup " + picker + (granted ? " granted" : " refused"));
+                        if (!granted)
+                        {
+                            s.Send(10326, new sc_10326 { location = picker, rs = 0 });
+                            break;
+                        }
+                        ToAll(10326, new sc_10326 { location = picker, rs = 1 });
+                        if (m_Act == Jump)
+                        {
+                            m_Act = Game;
+                            m_EndTime = Now() + MatchTime;
+                            ToAll(10328, State(Game));
+                            ToAll(10333, Hold(picker, 3, Now()));
+                            m_Clock = new Timer(_ => TimeOut(), null, MatchTime, Timeout.Infinite);
+                        }
+                        break;
+                    case 10330:
+                    case 10335:
+                        int loc = Serializer.Deserialize<cs_10330>(new MemoryStream(body)).location;
+                        if (Rule(cmd))
+                            ToAll(cmd, cmd == 10330 ? (object)new sc_10330 { location = loc } : new sc_10335 { location = loc });
+                        break;
+                    case 10331:
+                        if (Serializer.Deserialize<cs_10331>(new MemoryStream(body)).type != 0 && m_Act == Game)
+                            Score();
+                        break;
+                    case 10336:
+                        ToAll(10333, Hold(m_ShotLocation, 2, Now()));
+                        break;
+                    case 10351:
+                        Leave(s);
+                        break;
+                }
+            }
+        }
+
+        private void Score()
+        {
+            int points = m_ShotThree ? 3 : 2;
+            bool blue = m_ShotLocation % 2 == 0;
+            if (blue)
+                m_Blue += points;
+            else
+                m_Red += points;
+            Console.WriteLine("[Server] score " + (blue ? "blue" : "red") + " +" + points + " " + m_Blue + ":" + m_Red);
+            ToAll(10328, State(Game));
+            // The other team starts the next round with the ball.
+            int next = m_Units.First(u => u.location % 2 != m_ShotLocation % 2).location;
+            ToAll(10333, Hold(next, 4, Now()));
+            new Timer(_ =>
+            {
+                lock (m_Lock)
+                {
+                    if (m_Act == Game)
+                        ToAll(10329, new sc_10329 { end_time = Math.Max(0, m_EndTime - Now()) / 1000 });
+                }
+            }, null, StartDelay, Timeout.Infinite);
+        }
+
+        private void TimeOut()
+        {
+            lock (m_Lock)
+            {
+                if (m_Act != Game)
+                    return;
+                m_Act = Over;
+                Console.WriteLine("[Server] match over " + m_Blue + ":" + m_Red);
+                ToAll(10328, State(Over));
+                ToAll(10334, new sc_10334());
+            }
+        }
+
+        /// <summary>A client left or dropped: the other client takes over its players.</summary>
+        public void Leave(Session s)
+        {
+            lock (m_Lock)
+            {
+                int loc;
+                if (!m_Locations.TryGetValue(s, out loc))
+                    return;
+                m_Locations.Remove(s);
+                s.room = null;
+                Session host = m_Locations.Keys.FirstOrDefault();
+                if (host == null)
+                {
+                    if (m_Clock != null)
+                        m_Clock.Dispose();
+                    return;
+                }
+                int hostLoc = m_Locations[host];
+                foreach (UnitInfo u in m_Units)
+                {
+                    if (u.location == loc || u.is_ai == loc)
+                        u.is_ai = (uint)hostLoc;
+                }
+                host.Log("takes over location " + loc);
+                ToAll(10353, new sc_10353 { location = loc });
+                sc_10354 change = new sc_10354();
+                change.location.AddRange(m_Units.Where(u => u.is_ai == hostLoc).Select(u => u.location));
+                host.Send(10354, change);
+            }
+        }
+    }
+}
