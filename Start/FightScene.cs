@@ -19,9 +19,10 @@ namespace Start
             new GameObject("Content");
 
             GameObject field = new GameObject("Field");
+            // The backboard's pivot is at the rim (the dunk shakes it by rotating it; the net stays in place).
             GameObject lanban = BootScene.Child(BootScene.Child(field, "scene"), "lanban001");
+            lanban.transform.position = FieldConst.BasketNetCenter;
             GameObject netparent = BootScene.Child(lanban, "netparent");
-            netparent.transform.position = FieldConst.BasketNetCenter;
             BoxCollider rim = netparent.AddComponent<BoxCollider>();
             rim.isTrigger = true;
             rim.size = new Vector3(0.45f, 0.1f, 0.45f);

@@ -1,5 +1,8 @@
 using System;
 using System.Text;
+using Assets.Scripts.Fight.Ball;
+using Assets.Scripts.Fight.Match;
+using Assets.Scripts.Fight.Player;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -7,7 +10,8 @@ namespace Start
 {
     /// <summary>
     /// Prints what the screen would show: every active object under the UI root with its texts and
-    /// values, and the platform dialog if one is up.
+    /// values, the players and the ball while a match is on, and the platform dialog or the SDK login
+    /// screen if one is up.
     /// </summary>
     public static class ScreenPrinter
     {
@@ -19,8 +23,19 @@ namespace Start
                 if (t.parent == null)
                     PrintTree(t, string.Empty);
             }
+            MatchManager match = MatchManager.Instance;
+            if (match != null && match.logicMatch != null)
+            {
+                foreach (PlayerController p in match.PlayerList)
+                    Console.WriteLine("[player " + p.PlayerLocation + " " + p.logicPlayer.GetTeamSide() + "] pos=" + p.Position + " act=" + p.curPlayerActType);
+                BallController ball = match.mainBall;
+                if (ball != null)
+                    Console.WriteLine("[ball] pos=" + ball.Position + " state=" + ball.curBallActType + " owner=" + (ball.owner != null ? ball.owner.PlayerLocation : 0));
+            }
             if (NativeSdk.PlatformSdk.PendingConfirm != null)
                 Console.WriteLine("[dialog] " + NativeSdk.PlatformSdk.PendingConfirm);
+            if (NativeSdk.PlatformSdk.LoginShown)
+                Console.WriteLine("[sdk login screen]");
             Console.WriteLine("--------------");
         }
 

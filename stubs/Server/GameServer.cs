@@ -93,6 +93,12 @@ namespace Server
                         }
                     }
                     break;
+                case 10351:
+                    if (s.room != null)
+                        s.room.Handle(s, cmd, body);
+                    else
+                        StopWaiting(s);
+                    break;
                 default:
                     if (s.room != null)
                     {
@@ -108,6 +114,13 @@ namespace Server
         public void Closed(Session s)
         {
             s.Log("closed");
+            StopWaiting(s);
+            if (s.room != null)
+                s.room.Leave(s);
+        }
+
+        private void StopWaiting(Session s)
+        {
             lock (m_Waiting)
             {
                 foreach (int type in new List<int>(m_Waiting.Keys))
@@ -116,8 +129,6 @@ namespace Server
                         m_Waiting.Remove(type);
                 }
             }
-            if (s.room != null)
-                s.room.Leave(s);
         }
     }
 
@@ -136,6 +147,7 @@ namespace Server
         {
             m_Server = server;
             m_Client = client;
+            m_Client.NoDelay = true;
             m_Stream = client.GetStream();
             m_Peer = client.Client.RemoteEndPoint.ToString();
         }

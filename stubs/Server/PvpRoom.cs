@@ -20,7 +20,7 @@ namespace Server
         private const int StartDelay = 3000;
         private const int RulingTime = 500;
         private const int Ready = 1, Jump = 2, Game = 3, Over = 5;
-        private const int Shoot = 4;
+        private const int Attach = 2, Shoot = 4;
 
         private readonly Dictionary<Session, int> m_Locations = new Dictionary<Session, int>();
         private readonly List<UnitInfo> m_Units = new List<UnitInfo>();
@@ -52,6 +52,7 @@ namespace Server
                 sc_10321 list = new sc_10321();
                 list.unit_list.AddRange(m_Units);
                 s.Send(10321, list);
+                s.Send(10328, State(Ready));
                 s.Send(10328, State(Ready));
             }
         }
@@ -128,6 +129,9 @@ namespace Server
                             m_ShotThree = ball.is_three_point;
                         }
                         ToOthers(s, 10325, body);
+                        // A jump ball tipped to a teammate is caught, not picked up.
+                        if (ball != null && ball.ball_act == Attach)
+                            StartGame(ball.p_location);
                         break;
                     case 10326:
                         int picker = Serializer.Deserialize<cs_10326>(new MemoryStream(body)).location;
@@ -139,14 +143,7 @@ namespace Server
                             break;
                         }
                         ToAll(10326, new sc_10326 { location = picker, rs = 1 });
-                        if (m_Act == Jump)
-                        {
-                            m_Act = Game;
-                            m_EndTime = Now() + MatchTime;
-                            ToAll(10328, State(Game));
-                            ToAll(10333, Hold(picker, 3, Now()));
-                            m_Clock = new Timer(_ => TimeOut(), null, MatchTime, Timeout.Infinite);
-                        }
+                        StartGame(picker);
                         break;
                     case 10330:
                     case 10335:
@@ -154,18 +151,39 @@ namespace Server
                         if (Rule(cmd))
                             ToAll(cmd, cmd == 10330 ? (object)new sc_10330 { location = loc } : new sc_10335 { location = loc });
                         break;
+                    // Every client sees the ball go in or hit the rim; only the shooter's host is heard.
                     case 10331:
-                        if (Serializer.Deserialize<cs_10331>(new MemoryStream(body)).type != 0 && m_Act == Game)
+                        if (Serializer.Deserialize<cs_10331>(new MemoryStream(body)).type != 0 && m_Act == Game && IsHost(s, m_ShotLocation))
                             Score();
                         break;
                     case 10336:
-                        ToAll(10333, Hold(m_ShotLocation, 2, Now()));
+                        if (IsHost(s, m_ShotLocation))
+                            ToAll(10333, Hold(m_ShotLocation, 2, Now()));
                         break;
                     case 10351:
                         Leave(s);
                         break;
                 }
             }
+        }
+
+        /// <summary>True when the client drives the player at location: its own or an AI it hosts.</summary>
+        private bool IsHost(Session s, int location)
+        {
+            UnitInfo unit = m_Units.FirstOrDefault(u => u.location == location);
+            return unit != null && (unit.is_ai != 0 ? (int)unit.is_ai : unit.location) == m_Locations[s];
+        }
+
+        /// <summary>The first possession after the jump ball starts the game and its clock.</summary>
+        private void StartGame(int holder)
+        {
+            if (m_Act != Jump)
+                return;
+            m_Act = Game;
+            m_EndTime = Now() + MatchTime;
+            ToAll(10328, State(Game));
+            ToAll(10333, Hold(holder, 3, Now()));
+            m_Clock = new Timer(_ => TimeOut(), null, MatchTime, Timeout.Infinite);
         }
 
         private void Score()
@@ -181,6 +199,7 @@ namespace Server
             // The other team starts the next round with the ball.
             int next = m_Units.First(u => u.location % 2 != m_ShotLocation % 2).location;
             ToAll(10333, Hold(next, 4, Now()));
+            m_ShotLocation = 0;
             new Timer(_ =>
             {
                 lock (m_Lock)

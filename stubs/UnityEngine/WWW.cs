@@ -1,9 +1,13 @@
 // Stand-in for UnityEngine.WWW: a plain path or file:// URL is read from disk at once; an http(s) URL
-// is fetched with HttpClient on a worker task (isDone when it ends). On failure (missing file, HTTP
-// error, refused connection) error is set and bytes/text are empty. assetBundle opens the path as a
+// is fetched with HttpClient on a worker task (isDone when it ends). Host names resolve through Hosts
+// (name -> "ip[:port]", set by the host like a hosts file); a request goes to this machine only, so a
+// host that is not loopback after that fails. On failure (missing file, HTTP error, refused
+// connection, unresolved host) error is set and bytes/text are empty. assetBundle opens the path as a
 // bundle (a folder, or a single file holding one asset; see AssetFile).
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 
@@ -12,6 +16,8 @@ namespace UnityEngine
     public class WWW : CustomYieldInstruction, IDisposable
     {
         static readonly HttpClient s_Http = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
+
+        public static readonly Dictionary<string, string> Hosts = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         readonly string m_Url;
         readonly string m_LocalPath;
@@ -26,7 +32,14 @@ namespace UnityEngine
             m_Url = url;
             if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
             {
-                Task.Run(() => Fetch(url));
+                string local = Resolve(url);
+                if (local != null)
+                {
+                    Task.Run(() => Fetch(local));
+                    return;
+                }
+                m_Error = "Cannot resolve destination host " + new Uri(url).Host;
+                m_IsDone = true;
                 return;
             }
             m_LocalPath = url.StartsWith("file://", StringComparison.OrdinalIgnoreCase) ? new Uri(url).LocalPath : url;
@@ -39,6 +52,25 @@ namespace UnityEngine
                 m_Error = "Couldn't open file " + m_LocalPath;
             }
             m_IsDone = true;
+        }
+
+        // The URL with its host replaced by the Hosts entry; null unless it then names this machine.
+        static string Resolve(string url)
+        {
+            UriBuilder b = new UriBuilder(url);
+            string mapped;
+            if (Hosts.TryGetValue(b.Host, out mapped))
+            {
+                string[] hostPort = mapped.Split(':');
+                b.Host = hostPort[0];
+                if (hostPort.Length > 1)
+                {
+                    b.Port = int.Parse(hostPort[1]);
+                }
+            }
+            IPAddress ip;
+            bool loopback = b.Host == "localhost" || (IPAddress.TryParse(b.Host, out ip) && IPAddress.IsLoopback(ip));
+            return loopback ? b.Uri.AbsoluteUri : null;
         }
 
         void Fetch(string url)

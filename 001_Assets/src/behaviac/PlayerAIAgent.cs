@@ -560,6 +560,9 @@ namespace behaviac {
 		public EBTStatus PassToHero()
 		{
 			var player = MatchManager.Instance.hero;
+			// Only the holder passes, and only to a hero on its own team.
+			if (BallController.instance.owner != m_Player || player == m_Player || player.logicPlayer.GetTeamSide() != m_Player.logicPlayer.GetTeamSide())
+				return EBTStatus.BT_FAILURE;
 			BallController.instance.logicBall.toPlayerLocation = player.PlayerLocation;
 
 			// 传球
@@ -573,6 +576,8 @@ namespace behaviac {
 				return EBTStatus.BT_FAILURE;
 
 			var player = GetRandomTeamOtherPlayer();
+			if (player == null)
+				return EBTStatus.BT_FAILURE;
 			BallController.instance.logicBall.toPlayerLocation = player.PlayerLocation;
 
 			// 传球
@@ -744,9 +749,8 @@ namespace behaviac {
 		{
 			PlayerController target = null;
 			var groupList = MatchManager.Instance.GetPlayerListBy(m_Player.logicPlayer.GetTeamSide());
-			// Loops until it picks someone other than this player, so a team of just this player
-			// never ends.
-			while (target == null || target == m_Player)
+			// Picks someone other than this player; null when the team has no one else.
+			while ((target == null || target == m_Player) && groupList.Count > 1)
 			{
 				target = groupList[UnityEngine.Random.Range(0, groupList.Count)];
 			}

@@ -306,8 +306,8 @@ namespace Assets.Scripts.Core.Net
 
                 UpdateConnState();
 
-                // The list is read without its lock; packages added by the network thread during
-                // this loop may or may not be handled this frame.
+                // Read under its lock, as the network thread adds to it.
+                lock (m_PackageInList)
                 for (int i = 0; i < m_PackageInList.Count; i++)
                 {
                     ProcessPackage(m_PackageInList[i]);
@@ -330,12 +330,14 @@ namespace Assets.Scripts.Core.Net
             finally
             {
                 // Runs even after an exception, so handled packages are never processed twice.
+                // The state list is cleared under its lock above only, so a state the network
+                // thread adds meanwhile is not lost.
+                lock (m_PackageInList)
                 for (int i = 0; i < m_ProcessPackageList.Count; ++i)
                 {
                     m_PackageInList.Remove(m_ProcessPackageList[i]);
                 }
                 m_ProcessPackageList.Clear();
-                m_ConnStateList.Clear();
             }
         }
 

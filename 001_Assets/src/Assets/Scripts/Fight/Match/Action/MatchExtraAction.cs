@@ -44,5 +44,11 @@ namespace Assets.Scripts.Fight.Match.Action
                     gameAct.SimMatchState(2);
             }, m_Timer);
         }
+
+        public override void OnActionEnd()
+        {
+            base.OnActionEnd();
+            m_Timer.Cancel();
+        }
     }
 }
