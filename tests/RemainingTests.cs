@@ -85,5 +85,20 @@ namespace Tests
             Assert.DoesNotContain("announce info", log);
             Assert.Contains("Announce", Read("PlayerPrefs.txt"));
         }
+
+        [Fact]
+        public void HeroSelectSetsTheMainHeroAndShowsItsModel()
+        {
+            // The model holder is the first child of the third panel on the middle layer (login, main menu, heroes).
+            string model = "get Assets.Scripts.Core.UI.UiManager.uiLayer.transform.m_Children[2].m_Children[0].m_Children";
+            string output = Runner.RunStart(Login + "waitfor [Lua] login ok\nclick UIRoot/UICanvas/MiddleLayer/Panel_MainUI(Clone)/Buttons/BtnHero\n"
+                + "waitfor [Lua] hero model Ace\nclick UIRoot/UICanvas/MiddleLayer/Panel_SelectHero(Clone)/Heroes/Hero102\n"
+                + "waitfor [Lua] hero model Lily\nget Assets.Scripts.Global.Instance.mainHeroId\n" + model + ".Count\n" + model + "[0].name\nscreen");
+            int i = Runner.Find(output, "[Lua] hero 102");
+            i = Runner.Find(output, "mainHeroId = 102", i);
+            i = Runner.Find(output, "m_Children.Count = 1", i);
+            i = Runner.Find(output, "m_Children[0].name = Lily", i);
+            Runner.Find(output, "Panel_SelectHero(Clone)/Info text=\"Lily  PG  1.80 m\"", i);
+        }
     }
 }

@@ -56,7 +56,7 @@ namespace Tests
         /// Runs the start with the script and returns everything it printed. At a line "@stop" the
         /// script waits until the start has run the lines before it, then stops the given server.
         /// </summary>
-        public static string RunStart(string script, string persistent = null, string args = "", Process stop = null)
+        public static string RunStart(string script, string persistent = null, string args = "", Process stop = null, Action<string> onLine = null)
         {
             persistent = persistent ?? Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"));
             Process p = Spawn("Start.dll", "--speed 0 --persistent " + persistent + " " + args);
@@ -65,8 +65,12 @@ namespace Tests
             {
                 string line;
                 while ((line = p.StandardOutput.ReadLine()) != null)
+                {
                     lock (output)
                         output.AppendLine(line);
+                    if (onLine != null)
+                        onLine(line);
+                }
             });
             reader.Start();
             string[] parts = script.Replace("\r", string.Empty).Split("@stop");
@@ -88,6 +92,35 @@ namespace Tests
             reader.Join(5000);
             lock (output)
                 return output.ToString();
+        }
+
+        /// <summary>
+        /// Runs one start per script at the same time, each with its own persistent folder where
+        /// accounts[i] is the remembered login account. Each start begins once the one before has
+        /// printed <paramref name="after"/>, so the server sees them in order. Returns their outputs.
+        /// </summary>
+        public static string[] RunStarts(string after, string[] accounts, params string[] scripts)
+        {
+            string[] outputs = new string[scripts.Length];
+            Thread[] runs = new Thread[scripts.Length];
+            for (int i = 0; i < scripts.Length; i++)
+            {
+                int n = i;
+                string persistent = Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(Path.Combine(persistent, "LocalData"));
+                File.WriteAllText(Path.Combine(persistent, "LocalData", "data.txt"), "{LoginAccName," + accounts[n] + "}");
+                ManualResetEventSlim printed = new ManualResetEventSlim();
+                runs[n] = new Thread(() => outputs[n] = RunStart(scripts[n], persistent, "", null, line =>
+                {
+                    if (line.Contains(after))
+                        printed.Set();
+                }));
+                runs[n].Start();
+                printed.Wait(60000);
+            }
+            foreach (Thread run in runs)
+                run.Join();
+            return outputs;
         }
 
         private static Process Spawn(string dll, string args)

@@ -126,7 +126,10 @@ namespace Server
                 foreach (int type in new List<int>(m_Waiting.Keys))
                 {
                     if (m_Waiting[type] == s)
+                    {
                         m_Waiting.Remove(type);
+                        s.Log("stops waiting");
+                    }
                 }
             }
         }

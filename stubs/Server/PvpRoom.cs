@@ -53,7 +53,6 @@ namespace Server
                 list.unit_list.AddRange(m_Units);
                 s.Send(10321, list);
                 s.Send(10328, State(Ready));
-                s.Send(10328, State(Ready));
             }
         }
 
@@ -218,7 +217,7 @@ namespace Server
                     return;
                 m_Act = Over;
                 Console.WriteLine("[Server] match over " + m_Blue + ":" + m_Red);
-                ToAll(10328, State(Over));
+                // The client enters Over on the result itself; an Over state before it would start Over twice.
                 ToAll(10334, new sc_10334());
             }
         }

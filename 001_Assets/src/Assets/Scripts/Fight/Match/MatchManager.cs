@@ -145,16 +145,17 @@ namespace Assets.Scripts.Fight.Match
         }
 
         /// <summary>
-        /// Ready is only forwarded for Pvp maps. Other map types enter Ready locally in ChangeMap.
-        /// Any other phase is forwarded only when it differs from the current one, so a repeated
-        /// state does not restart its action.
+        /// Ready is only forwarded for Pvp maps, once per map (a repeated Ready would build a
+        /// second ball). Other map types enter Ready locally in ChangeMap. Any other phase is
+        /// forwarded only when it differs from the current one, so a repeated state does not
+        /// restart its action.
         /// </summary>
         private void OnMatchStateChange()
         {
             SingletonMonoBehavior<LuaManager>.Instance.UpdateMatchStateView();
             if (logicMatch.actType == MatchActType.Ready)
             {
-                if (Instance.mapType == MapType.Pvp)
+                if (Instance.mapType == MapType.Pvp && !isReady)
                 {
                     ChangeMatchAct(logicMatch.actType);
                 }
