@@ -31,6 +31,7 @@ namespace Start
             net.AddComponent<Animator>().runtimeAnimatorController = new WWW(controller).assetBundle.LoadAllAssets()[0] as RuntimeAnimatorController;
 
             new GameObject("MainControl").AddComponent<MainControl>();
+            System.Console.WriteLine("[Start] scene Fight built");
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Text.RegularExpressions;
 
@@ -40,7 +41,12 @@ namespace Start
                             return "null";
                     }
                     MethodInfo toJson = value.GetType().GetMethod("ToJson", Type.EmptyTypes);
-                    return toJson != null ? (string)toJson.Invoke(value, null) : value.ToString();
+                    if (toJson != null)
+                        return (string)toJson.Invoke(value, null);
+                    IList list = value as IList;
+                    if (list != null)
+                        return "[" + string.Join(",", (IEnumerable<object>)System.Linq.Enumerable.Cast<object>(list)) + "]";
+                    return value.ToString();
                 }
             }
             return "no type in " + path;

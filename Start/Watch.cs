@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Assets.Plugins.Scripts;
+using Assets.Scripts.Core.Config;
 using UnityEngine;
 
 namespace Start
@@ -12,6 +13,7 @@ namespace Start
         private static readonly List<string> s_Log = new List<string>();
         private static int s_Cursor;
         private static bool s_ConfigShown;
+        private static bool s_TablesShown;
 
         static Watch()
         {
@@ -45,6 +47,13 @@ namespace Start
             {
                 s_ConfigShown = true;
                 System.Console.WriteLine("[Start] game_first: " + DriverGlobal.gameFirstData.ToJson());
+            }
+            Dictionary<string, Dictionary<int, object>> tables = Singleton<ConfigManager>.Instance.confDict;
+            if (!s_TablesShown && tables.Count > 0)
+            {
+                s_TablesShown = true;
+                foreach (KeyValuePair<string, Dictionary<int, object>> table in tables)
+                    System.Console.WriteLine("[Start] conf table " + table.Key + ": " + string.Join(",", table.Value.Keys));
             }
         }
     }

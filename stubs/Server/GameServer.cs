@@ -75,6 +75,7 @@ namespace Server
                     s.Log("login " + login.acct_name + " device " + login.device_name);
                     s.Send(10101, new sc_10101 { platform = login.platform, acct_id = login.acct_id, acct_name = login.acct_name, token = Guid.NewGuid().ToString("N") });
                     s.Send(10103, new sc_10103 { id = s.roleId, name = login.acct_name });
+                    PvpRoom.Return(s);
                     break;
                 case 10310:
                     int type = Serializer.Deserialize<cs_10310>(new MemoryStream(body)).type;

@@ -2,7 +2,8 @@
 // requested type (cs_10310 type: 1 = 1v1 on map 2001, 3 = 3v3 on map 2002, where clients take
 // locations 1 and 2 and AI players fill 3-6, each hosted by the client of its team). It sends the
 // map, roster and states, relays player and ball states, rules contested balls (first request
-// wins) and scores, runs the match clock and hands a dropped client's players to the other client.
+// wins) and scores, runs the match clock and hands a dropped client's players to the other client,
+// and back when it logs in again.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -33,10 +34,16 @@ namespace Server
         private int m_ShotLocation;
         private bool m_ShotThree;
         private Timer m_Clock;
+        private readonly int m_MapId;
+        private uint m_Seed;
+        private readonly Dictionary<string, int> m_Dropped = new Dictionary<string, int>();
+        private static readonly List<PvpRoom> s_Rooms = new List<PvpRoom>();
 
         public PvpRoom(int type, List<Session> sessions)
         {
-            int mapId = type == 1 ? 2001 : 2002;
+            int mapId = m_MapId = type == 1 ? 2001 : 2002;
+            lock (s_Rooms)
+                s_Rooms.Add(this);
             for (int i = 0; i < sessions.Count; i++)
             {
                 m_Locations[sessions[i]] = i + 1;
@@ -48,11 +55,43 @@ namespace Server
             foreach (Session s in sessions)
             {
                 s.Log("room map " + mapId + " location " + m_Locations[s]);
-                s.Send(10310, new sc_10310 { map_id = mapId });
-                sc_10321 list = new sc_10321();
-                list.unit_list.AddRange(m_Units);
-                s.Send(10321, list);
-                s.Send(10328, State(Ready));
+                SendRoom(s);
+            }
+        }
+
+        private void SendRoom(Session s)
+        {
+            s.Send(10310, new sc_10310 { map_id = m_MapId });
+            sc_10321 list = new sc_10321();
+            list.unit_list.AddRange(m_Units);
+            s.Send(10321, list);
+            s.Send(10328, State(Ready));
+        }
+
+        /// <summary>A dropped client logged in again: it gets its player back (sc_10355 to the others).</summary>
+        public static void Return(Session s)
+        {
+            List<PvpRoom> rooms;
+            lock (s_Rooms)
+                rooms = new List<PvpRoom>(s_Rooms);
+            foreach (PvpRoom room in rooms)
+            {
+                lock (room.m_Lock)
+                {
+                    int loc;
+                    if (room.m_Act == Over || !room.m_Dropped.TryGetValue(s.roleName, out loc))
+                        continue;
+                    room.m_Dropped.Remove(s.roleName);
+                    UnitInfo unit = room.m_Units.First(u => u.location == loc);
+                    unit.player_id = s.roleId;
+                    unit.is_ai = 0;
+                    room.ToAll(10355, new sc_10355 { location = loc });
+                    room.m_Locations[s] = loc;
+                    s.room = room;
+                    s.Log("returns to location " + loc);
+                    room.SendRoom(s);
+                    return;
+                }
             }
         }
 
@@ -105,10 +144,16 @@ namespace Server
                 {
                     case 10323:
                         m_Loaded.Add(s);
-                        if (m_Loaded.Count == m_Locations.Count && m_Act == Ready)
+                        if (m_Act != Ready)
+                        {
+                            s.Send(10322, new sc_10322 { seed = m_Seed });
+                            s.Send(10328, State(m_Act));
+                        }
+                        else if (m_Loaded.Count == m_Locations.Count)
                         {
                             m_Act = Jump;
-                            ToAll(10322, new sc_10322 { seed = (uint)new Random().Next() });
+                            m_Seed = (uint)new Random().Next();
+                            ToAll(10322, new sc_10322 { seed = m_Seed });
                             ToAll(10328, State(Jump));
                         }
                         break;
@@ -231,12 +276,16 @@ namespace Server
                 if (!m_Locations.TryGetValue(s, out loc))
                     return;
                 m_Locations.Remove(s);
+                m_Loaded.Remove(s);
                 s.room = null;
+                m_Dropped[s.roleName] = loc;
                 Session host = m_Locations.Keys.FirstOrDefault();
                 if (host == null)
                 {
                     if (m_Clock != null)
                         m_Clock.Dispose();
+                    lock (s_Rooms)
+                        s_Rooms.Remove(this);
                     return;
                 }
                 int hostLoc = m_Locations[host];
