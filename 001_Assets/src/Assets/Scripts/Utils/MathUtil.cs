@@ -116,10 +116,8 @@ namespace Assets.Scripts.Utils
         /// </summary>
         public static bool IsInFrontOfMoveDir(Vector2 dir, Vector3 targetDir, float angleRange)
         {
-            // The XZ direction is held in a Vector2, so its y becomes 0 and the z is dropped. The
-            // angle is then taken against targetDir in the XY plane.
-            dir = new Vector3(dir.x, 0, dir.y);
-            float angleTrick = Vector3.Angle(dir, targetDir);
+            // The XZ direction (a Vector2) is laid on the ground plane before the angle is taken.
+            float angleTrick = Vector3.Angle(new Vector3(dir.x, 0, dir.y), targetDir);
             if (angleTrick < angleRange)
             {
                 return true;

@@ -125,8 +125,8 @@ namespace Assets.Scripts.Fight.Player {
         }
 
         /// <summary>
-        /// Every action type must be registered here. ChangePlayerAct and the Block, Show and Pass
-        /// helpers index the dictionary directly, so an unregistered type throws
+        /// Every action type must be registered here. ChangePlayerAct and the Block, Show, Pass and
+        /// Layup helpers index the dictionary directly, so an unregistered type throws
         /// KeyNotFoundException.
         /// </summary>
         private void Awake() {
@@ -615,6 +615,7 @@ namespace Assets.Scripts.Fight.Player {
         }
 
         public void LayupAct() {
+            m_PlayerActDict[PlayerActionType.Layup].CalculatePlayerState();
             ChangePlayerAct(PlayerActionType.Layup);
         }
 
@@ -635,8 +636,8 @@ namespace Assets.Scripts.Fight.Player {
         }
 
         /// <summary>
-        /// Block, Show and Pass compute their state before the switch, because OnActionStart reads
-        /// that state.
+        /// Block, Show, Pass and Layup compute their state before the switch, because OnActionStart
+        /// reads that state.
         /// </summary>
         public void BlockAct() {
             PlayerAction playerAction = m_PlayerActDict[PlayerActionType.Block];

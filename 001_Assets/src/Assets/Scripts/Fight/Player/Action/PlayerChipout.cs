@@ -248,14 +248,14 @@ namespace Assets.Scripts.Fight.Player.Action
                 {
                     randomAngle = Random.Range(0f, 2 * Mathf.PI);
                 }
-                // This spreads 2 units of horizontal distance over the whole flight. The cos part
-                // goes into x and the sin part into z, matching the yaw convention used for
+                // This spreads 2 units of horizontal distance over the whole flight. The sin part
+                // goes into x and the cos part into z, matching the yaw convention used for
                 // throwAngle.
                 float _base = 2f / (downTimeDelt + upTimeDelt);
                 float zVelocity = Mathf.Cos(randomAngle) * _base;
                 float yVelocity = -downTimeDelt * Physics.gravity.y;
                 float xVelocity = Mathf.Sin(randomAngle) * _base;
-                var velocity = new Vector3(zVelocity, yVelocity, xVelocity);
+                var velocity = new Vector3(xVelocity, yVelocity, zVelocity);
                 ball.ChangeToPhysicsBall(ball.Position, velocity, player.logicPlayer.info.location, player.logicPlayer.actType);
             }
         }

@@ -35,6 +35,7 @@ namespace Assets.Scripts.Fight.Player.Action
         private bool m_HasPlayGroundEffect;
 
         private LayupType m_LayupType;
+        private float m_PrevNormalizedTime;
 
         public PlayerLayup()
         {
@@ -46,19 +47,20 @@ namespace Assets.Scripts.Fight.Player.Action
             actionType = PlayerActionType.Layup;
         }
 
+        /// <summary>
+        /// LayupAct calls this before the switch, while curPlayerAct is still the action being left
+        /// (the dribble): under 0.3 s of it the layup is scored as LXSL, otherwise as PDSL; the type is
+        /// passed to LogicRule.IsLayupSuccess when the shot is made.
+        /// </summary>
+        public override void CalculatePlayerState()
+        {
+            m_LayupType = player.curPlayerAct.ActionStartTime < 0.3f ? LayupType.LXSL : LayupType.PDSL;
+            m_PrevNormalizedTime = player.curPlayerAct.NormalizedTime;
+        }
+
         public override void OnActionStart()
         {
             base.OnActionStart();
-            // Under 0.3 the layup is scored as LXSL, otherwise as PDSL; the type is passed to
-            // LogicRule.IsLayupSuccess when the shot is made.
-            if (ActionStartTime < 0.3f)
-            {
-                m_LayupType = LayupType.LXSL;
-            }
-            else
-            {
-                m_LayupType = LayupType.PDSL;
-            }
             // Reset must come before the jump speed is set, because ResetStatu zeroes m_JumpSpeed.
             ResetStatu();
             GetTargetYaw();
@@ -99,9 +101,9 @@ namespace Assets.Scripts.Fight.Player.Action
         private void PlayLayupAnimation()
         {
             float distance = MathUtil.DistanXz(player.Position, FieldConst.BasketNetGroundCenter);
-            // This reads the clip progress of the action being left, not of the layup, so a player
+            // The clip progress of the action being left (taken in CalculatePlayerState), so a player
             // early in their last clip gets a standing layup.
-            float animNormal = player.curPlayerAct.NormalizedTime;
+            float animNormal = m_PrevNormalizedTime;
             if (animNormal < 0.3f)
             {
                 // Within 1 unit of the basket ground point the short standing clip is used; from 2
