@@ -20,7 +20,6 @@ namespace Tests
         private const string PickUpJumpBall = "wait 8\nkey A\nwait 1.1\nkey A up\nkey S\nwait 1\nkey S up\nwait 1\n";
         // From the toss (4 s after the HUD shows) the hero runs under the falling ball.
         private const string UnderJumpBall = "waitfor [Lua] ShowUI FightUiView\nwait 4.1\nkey A\nwait 0.6\nkey S\nwait 0.5\nkey A up\nkey S up\n";
-        private static string s_Data;
 
         /// <summary>Logs in, picks hero conf <paramref name="hero"/> (0: the default), enters PvE and runs the script.</summary>
         private static string Run(string script, int hero = 0)
@@ -35,37 +34,12 @@ namespace Tests
             try
             {
                 return Runner.RunStart("waitfor [Lua] ShowUI LoginView\nclick UIRoot/UICanvas/MiddleLayer/Panel_Login(Clone)/BtnLogin\nwaitfor [Lua] login ok\n"
-                    + pick + "click " + menu + "BtnPve\n" + script, null, "--data " + Data());
+                    + pick + "click " + menu + "BtnPve\n" + script, null, "--data " + Runner.NoAiData);
             }
             finally
             {
                 Runner.Stop(server);
             }
-        }
-
-        private static string Data()
-        {
-            if (s_Data == null)
-            {
-                string from = Path.Combine(Runner.Root, "001_Assets/src/Assets");
-                s_Data = Path.Combine(Path.GetTempPath(), "noai-" + Guid.NewGuid().ToString("N"));
-                foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
-                {
-                    string rel = Path.GetRelativePath(from, file);
-                    if (!rel.StartsWith("Scripts") && !rel.StartsWith("Resources/behaviac"))
-                    {
-                        Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(s_Data, rel)));
-                        File.Copy(file, Path.Combine(s_Data, rel));
-                    }
-                }
-            }
-            return s_Data;
-        }
-
-        /// <summary>The values get printed for the member path ending with name, in order.</summary>
-        private static string[] V(string output, string name)
-        {
-            return Regex.Matches(output, Regex.Escape(name) + " = (.*)").Select(m => m.Groups[1].Value.Trim()).ToArray();
         }
 
         private static float[] Vec(string value)
@@ -80,10 +54,10 @@ namespace Tests
             string output = Run(PickUpJumpBall + "g h.curPlayerActType\nclick 1\nwait 0.3\ng h.curAnimState\npress 2\nrelease 2\nwait 1\n"
                 + "g h.curPlayerActType b.owner.PlayerLocation\npress 1\nwait 0.5\nrelease 1\ng h.curAnimState\nwait 0.3\n"
                 + "g b.curBallActType b.logicBall.isThreePoint\nwait 0.1\nscreen\nwaitfor [Lua] score\nwait 1.5\ng h.curPlayerActType");
-            Assert.Equal(new[] { "Hold", "Hold", "Show" }, V(output, "hero.curPlayerActType"));
-            Assert.Equal(new[] { "shoot_m_fake_1_a", "shoot_m_1_a" }, V(output, "hero.curAnimState"));
-            Assert.Equal("1", V(output, "owner.PlayerLocation")[0]);
-            Assert.Equal(new[] { "Shoot", "False" }, new[] { V(output, "curBallActType")[0], V(output, "isThreePoint")[0] });
+            Assert.Equal(new[] { "Hold", "Hold", "Show" }, Runner.Values(output, "hero.curPlayerActType"));
+            Assert.Equal(new[] { "shoot_m_fake_1_a", "shoot_m_1_a" }, Runner.Values(output, "hero.curAnimState"));
+            Assert.Equal("1", Runner.Values(output, "owner.PlayerLocation")[0]);
+            Assert.Equal(new[] { "Shoot", "False" }, new[] { Runner.Values(output, "curBallActType")[0], Runner.Values(output, "isThreePoint")[0] });
             Runner.Find(output, "[Lua] score blue 0 red 2", Runner.Find(output, "[Lua] buttons SelfOwnBall shoot pass break"));
             Runner.Find(output, "LowLayer/MatchTip(Clone) sprite=ex9");
         }
@@ -97,10 +71,10 @@ namespace Tests
                 + "g b.logicBall.isSuccess b.curBallActType\nkey W\nwait 2.4\nkey W up\nclick 2\nwait 0.4\ng h.curAnimState b.owner.PlayerLocation\n"
                 + "wait 1\ng h.curAnimState\nkey D\nwait 0.2\npress 3\nwait 0.3\ng h.curAnimState h.logicPlayer.Power\nrelease 3\nkey D up", 102);
             Runner.Find(output, "[Lua] buttons NoneOwnBall rebound dive dash");
-            Assert.Equal(new[] { "True", "False", "Physics" }, new[] { V(output, "isThreePoint")[0], V(output, "isSuccess")[0], V(output, "curBallActType")[0] });
-            Assert.Equal(new[] { "pickup_dive", "pickup_dive_succ", "break_r_l_r_1" }, V(output, "hero.curAnimState"));
-            Assert.Equal("1", V(output, "owner.PlayerLocation")[0]);
-            Assert.InRange(int.Parse(V(output, "Power")[0]), 15000, 17000);
+            Assert.Equal(new[] { "True", "False", "Physics" }, new[] { Runner.Values(output, "isThreePoint")[0], Runner.Values(output, "isSuccess")[0], Runner.Values(output, "curBallActType")[0] });
+            Assert.Equal(new[] { "pickup_dive", "pickup_dive_succ", "break_r_l_r_1" }, Runner.Values(output, "hero.curAnimState"));
+            Assert.Equal("1", Runner.Values(output, "owner.PlayerLocation")[0]);
+            Assert.InRange(int.Parse(Runner.Values(output, "Power")[0]), 15000, 17000);
         }
 
         [Fact]
@@ -112,8 +86,8 @@ namespace Tests
                 + "key S\nwait 1.04\nkey S up\nclick 1\nwait 0.2\ng h.curAnimState\nwait 1\nclick 2\nwait 0.4\n"
                 + "g h.curAnimState b.logicBall.playerActType PlayerList[4].curAnimState\nwait 1.2\ng b.owner.PlayerLocation\n"
                 + "key A\nwait 0.25\nkey A up\nkey W\nwait 2.6\npress 1\nkey W up\nrelease 1\nwait 0.3\ng h.curAnimState\nwaitfor [Lua] score");
-            Assert.Equal(new[] { "block_short_jump_f_2", "steal", "run_dunk_pinwheel_l" }, V(output, "hero.curAnimState"));
-            Assert.Equal(new[] { "Steal", "stolen", "1" }, new[] { V(output, "playerActType")[0], V(output, "PlayerList[4].curAnimState")[0], V(output, "owner.PlayerLocation")[0] });
+            Assert.Equal(new[] { "block_short_jump_f_2", "steal", "run_dunk_pinwheel_l" }, Runner.Values(output, "hero.curAnimState"));
+            Assert.Equal(new[] { "Steal", "stolen", "1" }, new[] { Runner.Values(output, "playerActType")[0], Runner.Values(output, "PlayerList[4].curAnimState")[0], Runner.Values(output, "owner.PlayerLocation")[0] });
             Runner.Find(output, "[Lua] score blue 0 red 4", Runner.Find(output, "[Lua] buttons EnemyOwnBall block steal dash"));
         }
 
@@ -124,9 +98,9 @@ namespace Tests
             string output = Run(UnderJumpBall + "press 1\nwait 0.2\ng h.curAnimState\nwait 0.4\nrelease 1\ng b.owner.PlayerLocation\nwait 1\n"
                 + "key W\nwait 1.3\npress 1\nkey W up\nrelease 1\ng h.curAnimState h.curPlayerAct.m_LayupType\nwait 0.5\n"
                 + "g b.curBallActType b.logicBall.playerActType\nwaitfor [Lua] score");
-            Assert.Equal(new[] { "rebound_f_b2", "run_layup_c_200" }, V(output, "hero.curAnimState"));
-            Assert.Equal(new[] { "1", "PDSL", "Shoot", "Layup" }, new[] { V(output, "owner.PlayerLocation")[0], V(output, "m_LayupType")[0],
-                V(output, "curBallActType")[0], V(output, "playerActType")[0] });
+            Assert.Equal(new[] { "rebound_f_b2", "run_layup_c_200" }, Runner.Values(output, "hero.curAnimState"));
+            Assert.Equal(new[] { "1", "PDSL", "Shoot", "Layup" }, new[] { Runner.Values(output, "owner.PlayerLocation")[0], Runner.Values(output, "m_LayupType")[0],
+                Runner.Values(output, "curBallActType")[0], Runner.Values(output, "playerActType")[0] });
             Runner.Find(output, "[Lua] score blue 0 red 2");
         }
 
@@ -138,13 +112,13 @@ namespace Tests
                 + "release 1\nwait 1\ng h.curPlayerActType\nclick 2\nwait 0.2\ng h.curAnimState\nwait 1\nkey D\nwait 0.2\npress 3\nwait 0.6\nrelease 3\n"
                 + "g h.curAnimState h.logicPlayer.Power\nclick 3\nwait 0.2\ng h.curAnimState\nwait 0.6\npress 3\nwait 1.2\nrelease 3\n"
                 + "g h.logicPlayer.Power\nkey D up\nscreen");
-            Assert.Equal(new[] { "5", "1", "Pass", "5", "Hold" }, new[] { V(output, "toPlayerLocation")[0], V(output, "passType")[0],
-                V(output, "curBallActType")[0], V(output, "owner.PlayerLocation")[0], V(output, "PlayerList[2].curPlayerActType")[0] });
+            Assert.Equal(new[] { "5", "1", "Pass", "5", "Hold" }, new[] { Runner.Values(output, "toPlayerLocation")[0], Runner.Values(output, "passType")[0],
+                Runner.Values(output, "curBallActType")[0], Runner.Values(output, "owner.PlayerLocation")[0], Runner.Values(output, "PlayerList[2].curPlayerActType")[0] });
             Runner.Find(output, "Command/Btn1 sprite=pickroll", Runner.Find(output, "--- screen ---"));
             Runner.Find(output, "Command/Btn2/Text text=\"Ask ball\"");
-            Assert.Equal(new[] { "pickroll", "askball_l", "move_dash", "move_stop_dash" }, V(output, "hero.curAnimState"));
-            Assert.Equal("Idle", V(output, "hero.curPlayerActType")[0]);
-            int[] power = V(output, "Power").Select(int.Parse).ToArray();
+            Assert.Equal(new[] { "pickroll", "askball_l", "move_dash", "move_stop_dash" }, Runner.Values(output, "hero.curAnimState"));
+            Assert.Equal("Idle", Runner.Values(output, "hero.curPlayerActType")[0]);
+            int[] power = Runner.Values(output, "Power").Select(int.Parse).ToArray();
             // The pick & roll and the dashes drain the power; below 5000 button 3 greys out.
             Assert.True(power[0] < 20000 && power[1] < power[0] - 4000 && power[2] < 5000, string.Join(" ", power));
             Runner.Find(output, "[Lua] button 3 off");
@@ -160,16 +134,16 @@ namespace Tests
                 + "release 3\nwait 0.2\ng h.curAnimState\nwait 0.4\ng h.curAnimState\nkey W up", 103);
             Runner.Find(output, "[Lua] buttons NoneOwnBall rebound chipout boxout");
             Runner.Find(output, "[Lua] buttons SelfOwnBall shoot pass backdown");
-            Assert.Matches("^boxout_left backdown_move_[lr] post_windup_(left|right) post_th_", string.Join(" ", V(output, "hero.curAnimState")));
-            Assert.Equal(new[] { "boxout_col_front", "1" }, new[] { V(output, "PlayerList[4].curAnimState")[0], V(output, "owner.PlayerLocation")[0] });
+            Assert.Matches("^boxout_left backdown_move_[lr] post_windup_(left|right) post_th_", string.Join(" ", Runner.Values(output, "hero.curAnimState")));
+            Assert.Equal(new[] { "boxout_col_front", "1" }, new[] { Runner.Values(output, "PlayerList[4].curAnimState")[0], Runner.Values(output, "owner.PlayerLocation")[0] });
         }
 
         [Fact]
         public void ChipoutTapsTheJumpBallAwayFromTheBasket()
         {
             string output = Run(UnderJumpBall + "press 2\nwait 1\nrelease 2\ng h.curAnimState b.curBallActType b.Rigidbody.velocity b.Position");
-            Assert.Equal(new[] { "chipout_r", "Physics" }, new[] { V(output, "hero.curAnimState")[0], V(output, "curBallActType")[0] });
-            float[] v = Vec(V(output, "velocity")[0]), p = Vec(V(output, "mainBall.Position")[0]);
+            Assert.Equal(new[] { "chipout_r", "Physics" }, new[] { Runner.Values(output, "hero.curAnimState")[0], Runner.Values(output, "curBallActType")[0] });
+            float[] v = Vec(Runner.Values(output, "velocity")[0]), p = Vec(Runner.Values(output, "mainBall.Position")[0]);
             double angle = Math.Abs(Math.Atan2(v[0], v[2]) - Math.Atan2(-p[0], 12.4 - p[2])) * 180 / Math.PI;
             Assert.InRange(Math.Min(angle, 360 - angle), 45, 180);
         }

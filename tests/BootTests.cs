@@ -47,21 +47,12 @@ namespace Tests
         [Fact]
         public void MissingConfFileStopsTheBootAndIsLogged()
         {
-            string data = Path.Combine(Path.GetTempPath(), "data-" + Guid.NewGuid().ToString("N"));
+            string data = Runner.CopyData();
             string persistent = data + "-p";
-            Copy(Path.Combine(Runner.Root, "001_Assets/src/Assets"), data);
             File.Delete(Path.Combine(data, "StreamingAssets/conf/npc.conf"));
             string output = Runner.RunStart("waitfor loading progress 50\nwait 3", persistent, "--data " + data);
             Assert.DoesNotContain("loading progress 70", output);
             Assert.Contains("conf/npc.conf", File.ReadAllText(Path.Combine(persistent, "log/log_Android.txt")));
-        }
-
-        private static void Copy(string from, string to)
-        {
-            foreach (string dir in Directory.GetDirectories(from, "*", SearchOption.AllDirectories))
-                Directory.CreateDirectory(dir.Replace(from, to));
-            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
-                File.Copy(file, file.Replace(from, to));
         }
     }
 }

@@ -18,43 +18,18 @@ namespace Tests
             + "waitfor [Lua] login ok\nclick UIRoot/UICanvas/MiddleLayer/Panel_MainUI(Clone)/Buttons/BtnPve\n";
         private const string Get = "get Assets.Scripts.Fight.Match.MatchManager.Instance.";
         private const string Clock = Get + "matchActDict[Game].leftMatchTime\n";
-        private static string s_NoAiData;
 
         private static string Run(string script, bool ai = true)
         {
             Process server = Runner.StartServer();
             try
             {
-                return Runner.RunStart(Enter + script, null, ai ? "" : "--data " + NoAiData());
+                return Runner.RunStart(Enter + script, null, ai ? "" : "--data " + Runner.NoAiData);
             }
             finally
             {
                 Runner.Stop(server);
             }
-        }
-
-        private static string NoAiData()
-        {
-            if (s_NoAiData == null)
-            {
-                string from = Path.Combine(Runner.Root, "001_Assets/src/Assets");
-                s_NoAiData = Path.Combine(Path.GetTempPath(), "noai-" + Guid.NewGuid().ToString("N"));
-                foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
-                {
-                    string rel = Path.GetRelativePath(from, file);
-                    if (rel.StartsWith("Scripts") || rel.StartsWith("Resources/behaviac"))
-                        continue;
-                    Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(s_NoAiData, rel)));
-                    File.Copy(file, Path.Combine(s_NoAiData, rel));
-                }
-            }
-            return s_NoAiData;
-        }
-
-        /// <summary>The values get printed for members ending with name, in order.</summary>
-        private static string[] Values(string output, string name)
-        {
-            return Regex.Matches(output, Regex.Escape(name) + " = (.*)").Select(m => m.Groups[1].Value.Trim()).ToArray();
         }
 
         [Fact]
@@ -65,7 +40,7 @@ namespace Tests
             Runner.Find(output, "[player 1 Red]");
             Runner.Find(output, "[ball] pos=");
             Runner.Find(output, "JumpBall text=\"Jump ball\"");
-            Assert.Equal(new[] { "Jump", "Game" }, Values(output, "curMatchActType"));
+            Assert.Equal(new[] { "Jump", "Game" }, Runner.Values(output, "curMatchActType"));
         }
 
         [Fact]
@@ -74,11 +49,11 @@ namespace Tests
             // After a basket: 3 s round end and 4 s inbound with the clock stopped.
             string output = Run("wait 3\n" + Clock + "waitfor [Lua] score\n" + Clock + "wait 6\n" + Clock + "wait 3\n" + Clock
                 + "waitfor [Lua] match tip Match over\nwaitfor [Lua] ShowUI MainUIView\n" + Get + "curMatchActType");
-            float[] clock = Values(output, "leftMatchTime").Select(float.Parse).ToArray();
+            float[] clock = Runner.Values(output, "leftMatchTime").Select(float.Parse).ToArray();
             Assert.Equal(180000, clock[0]);
             Assert.Equal(clock[1], clock[2]);
             Assert.InRange(clock[2] - clock[3], 1000, 3000);
-            Assert.Equal("None", Values(output, "curMatchActType")[0]);
+            Assert.Equal("None", Runner.Values(output, "curMatchActType")[0]);
         }
 
         [Fact]
@@ -86,7 +61,7 @@ namespace Tests
         {
             string output = Run("waitfor [Lua] score\n" + Get + "shootPlayerLocation\nwait 3.5\nscreen");
             Match score = Regex.Match(output, @"\[Lua\] score blue (\d+) red (\d+)");
-            bool red = int.Parse(Values(output, "shootPlayerLocation")[0]) % 2 == 1;
+            bool red = int.Parse(Runner.Values(output, "shootPlayerLocation")[0]) % 2 == 1;
             Assert.Contains(score.Groups[red ? 2 : 1].Value, new[] { "2", "3" });
             Assert.Equal("0", score.Groups[red ? 1 : 2].Value);
             Runner.Find(output, "Score/Red text=\"" + score.Groups[2].Value + "\"", Runner.Find(output, "--- screen ---"));
@@ -101,7 +76,7 @@ namespace Tests
             string output = Run(string.Concat(Enumerable.Repeat("waitfor [Lua] hold\n" + ball + "curBallActType\n"
                 + ball + "logicBall.playerActType\n" + ball + "logicBall.isSuccess\n", 20)));
             string[] sides = Regex.Matches(output, @"\[Lua\] hold (\w+)").Select(m => m.Groups[1].Value).ToArray();
-            string[] states = Values(output, "curBallActType"), acts = Values(output, "playerActType"), made = Values(output, "isSuccess");
+            string[] states = Runner.Values(output, "curBallActType"), acts = Runner.Values(output, "playerActType"), made = Runner.Values(output, "isSuccess");
             int miss = Enumerable.Range(1, states.Length - 1).First(i => states[i] == "Physics" && made[i] == "False"
                 && (acts[i] == "Shoot" || acts[i] == "Layup" || acts[i] == "Dunk"));
             Assert.NotEqual(sides[miss - 1], sides[miss]);
@@ -113,8 +88,8 @@ namespace Tests
             // No AI: the hero takes the jump ball; nobody scores.
             string output = Run("wait 8\nkey A\nwait 1.1\nkey A up\nkey S\nwait 1\nkey S up\nwaitfor [Lua] match tip Overtime\n"
                 + Get + "curMatchActType\n" + Clock + "wait 2.5\n" + Get + "curMatchActType", false);
-            Assert.Equal(new[] { "Extra", "Jump" }, Values(output, "curMatchActType"));
-            Assert.Equal("60000", Values(output, "leftMatchTime")[0]);
+            Assert.Equal(new[] { "Extra", "Jump" }, Runner.Values(output, "curMatchActType"));
+            Assert.Equal("60000", Runner.Values(output, "leftMatchTime")[0]);
         }
 
         [Fact]

@@ -69,13 +69,7 @@ namespace Tests
         [Fact]
         public void LogKeepsGameXmlsLevelAndBlockedTags()
         {
-            string data = m_Persistent + "-data";
-            string from = Path.Combine(Runner.Root, "001_Assets/src/Assets");
-            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(file.Replace(from, data)));
-                File.Copy(file, file.Replace(from, data));
-            }
+            string data = Runner.CopyData();
             string xml = Path.Combine(data, "StreamingAssets/config/game.assetbundle/game.xml");
             File.WriteAllText(xml, File.ReadAllText(xml).Replace("logLevel=\"2\"", "logLevel=\"3\"").Replace("blockTag=\"\"", "blockTag=\"Other\""));
             Runner.RunStart(Login + "waitfor [Lua] ShowUI AnnounceView\nwait 2", m_Persistent, Cdn + " --data " + data);

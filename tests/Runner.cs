@@ -1,7 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 
@@ -30,6 +32,33 @@ namespace Tests
                     dir = Path.GetDirectoryName(dir.TrimEnd('/'));
                 return dir;
             }
+        }
+
+        private static string s_NoAiData;
+
+        /// <summary>
+        /// A temp copy of the data folder (001_Assets/src/Assets without the C# sources), leaving out
+        /// the files under leaveOut (a path relative to it), for runs with --data.
+        /// </summary>
+        public static string CopyData(string leaveOut = null)
+        {
+            string from = Path.Combine(Root, "001_Assets/src/Assets");
+            string to = Path.Combine(Path.GetTempPath(), "data-" + Guid.NewGuid().ToString("N"));
+            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                string rel = Path.GetRelativePath(from, file);
+                if (rel.StartsWith("Scripts") || (leaveOut != null && rel.StartsWith(leaveOut)))
+                    continue;
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(to, rel)));
+                File.Copy(file, Path.Combine(to, rel));
+            }
+            return to;
+        }
+
+        /// <summary>One data copy without the behaviour trees, so the AI players stand still.</summary>
+        public static string NoAiData
+        {
+            get { return s_NoAiData ?? (s_NoAiData = CopyData("Resources/behaviac")); }
         }
 
         public static Process StartServer()
@@ -134,6 +163,12 @@ namespace Tests
                 StandardOutputEncoding = Encoding.UTF8,
             };
             return Process.Start(info);
+        }
+
+        /// <summary>The values `get` printed, in order, for the member paths ending with name.</summary>
+        public static string[] Values(string output, string name)
+        {
+            return Regex.Matches(output, Regex.Escape(name) + " = (.*)").Select(m => m.Groups[1].Value.Trim()).ToArray();
         }
 
         /// <summary>Index of text in output at or after from; fails when it is missing.</summary>
