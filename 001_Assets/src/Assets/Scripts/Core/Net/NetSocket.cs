@@ -51,10 +51,10 @@ namespace Assets.Scripts.Core.Net
 				m_Socket.SendTimeout = SEND_TIMEOUT;
                 m_Socket.ReceiveTimeout = RECV_TIMEOUT;
                 m_Socket.NoDelay = true;
-                m_Socket.BeginConnect(ip, port, OnConnect, m_Socket);
                 // Connect here means a connection is pending; OnConnect later sets Success or
                 // Fail.
                 this.UpdateCurConnState(ConnectState.Connect);
+                m_Socket.BeginConnect(ip, port, OnConnect, m_Socket);
             }
             catch (Exception e)
             {
