@@ -37,8 +37,13 @@ namespace Assets.Scripts.Core.Res.Loader
                 yield return null;
                 ResLoadItem loadItem = new ResLoadItem();
                 loadItem.path = loadInfo.path;
-                // Throws if the resource is missing or is not a TextAsset; there is no error
-                // callback on this path.
+                // A missing resource or one that is not a TextAsset goes to the error callback.
+                if (asset == null)
+                {
+                    onLoadError(loadInfo);
+                    Log.Error(LogTag.res, "Resrouces加载失败: {0}", loadInfo.resPath);
+                    yield break;
+                }
                 loadItem.rawData = asset.bytes;
                 onLoadFinsh(loadInfo, loadItem);
             }
