@@ -292,6 +292,18 @@ namespace Assets.Scripts.Core.Res
                     onLoadError();
                 }
             }
+            var failList = waitDepList.FindAll(item => item.waitDepPath.Contains(loadInfo.path));
+            foreach (var failItem in failList)
+            {
+                waitDepList.Remove(failItem);
+                if (failItem.onLoadErrorList != null)
+                {
+                    foreach (var onParentError in failItem.onLoadErrorList)
+                    {
+                        onParentError();
+                    }
+                }
+            }
             loadingList.Remove(loadInfo);
 
             LoadNext();
