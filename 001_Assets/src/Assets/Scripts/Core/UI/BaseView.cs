@@ -37,7 +37,7 @@ namespace Assets.Scripts.Core.UI
                     m_State = ViewState.Show;
                     this.OnShow();
                 }
-                else
+                else if (m_State != ViewState.Loading)
                 {
                     m_State = ViewState.Loading;
                     ResManager.Instance.Load(string.Format("UI/{0}",this.m_Path),ResItemType.AssetList, OnLoadPanelRes);
@@ -51,6 +51,10 @@ namespace Assets.Scripts.Core.UI
         /// </summary>
         private void OnLoadPanelRes(ResLoadItem resItem)
         {
+            if (m_State != ViewState.Loading || go != null)
+            {
+                return;
+            }
             m_State = BaseView.ViewState.Show;
             go = Object.Instantiate(resItem.assetArr[0]) as GameObject;
             go.transform.SetParent(UiManager.uiLayer.transform,false);
