@@ -98,13 +98,8 @@ namespace Assets.Scripts.Core.UI
                 var txt = obj as Text;
                 if (isGray)
                 {
-                    //修改
-                    if (m_GrayTextMap.ContainsKey(txt))
-                    {
-                        m_GrayTextMap[txt] = txt.color;
-                    }
-                    //新增
-                    else
+                    //新增；已置灰的保留原颜色
+                    if (!m_GrayTextMap.ContainsKey(txt))
                     {
                         m_GrayTextMap.Add(txt, txt.color);
                     }
@@ -113,6 +108,7 @@ namespace Assets.Scripts.Core.UI
                 else if (m_GrayTextMap.ContainsKey(txt))
                 {
                     txt.color = m_GrayTextMap[txt];
+                    m_GrayTextMap.Remove(txt);
                 }
             }
         }
