@@ -419,6 +419,15 @@ namespace Assets.Scripts.Fight.Match
             {
                 controller.Destroy();
                 m_PlayerList.Remove(controller);
+                bluePlayerList.Remove(controller);
+                redPlayerList.Remove(controller);
+                for (int i = 0; i < m_PlayerList.Count; i++)
+                {
+                    if (m_PlayerList[i].markPlayer == controller)
+                    {
+                        m_PlayerList[i].markPlayer = null;
+                    }
+                }
             }
         }
 
