@@ -79,6 +79,11 @@ namespace Assets.Scripts.Fight.Player.Action
                 }
             }
 
+            if (player.markPlayer == null)
+            {
+                return;
+            }
+
             //而每当防守的人点下方向时
             //自己就开始只朝着防守方向走，慢慢移动，但是自动对准防的人，防止干扰站位
             if (dir == Vector2.zero)
