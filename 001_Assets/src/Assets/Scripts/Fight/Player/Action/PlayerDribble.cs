@@ -109,6 +109,7 @@ namespace Assets.Scripts.Fight.Player.Action
                     // playing, so a hand-change clip plays first and the new loop starts once it
                     // ends.
                     player.PlayAnim(m_DribbleChangeAnimation[0]);
+                    player.handWithBall = HandWithBall.LeftHand;
                 }
                 else
                 {
@@ -130,6 +131,7 @@ namespace Assets.Scripts.Fight.Player.Action
                 else if (player.gameAnimator.IsPlayAnimation(m_DribbleAnimation[0]))
                 {
                     player.PlayAnim(m_DribbleChangeAnimation[1]);
+                    player.handWithBall = HandWithBall.RightHand;
                 }
                 else
                 {
