@@ -48,12 +48,11 @@ namespace UnityEngine
         public static float Dot(Vector2 a, Vector2 b) { return a.x * b.x + a.y * b.y; }
         public static Vector2 Scale(Vector2 a, Vector2 b) { return new Vector2(a.x * b.x, a.y * b.y); }
 
-        // Unsigned angle in degrees between the normalized vectors; a zero vector normalizes to zero, so
-        // the angle to it is 90 (the game's first-input tests, e.g. PlayerHold's pivot, rely on that).
+        // Unsigned angle in degrees, 0 when either vector is (almost) zero.
         public static float Angle(Vector2 from, Vector2 to)
         {
             float denominator = (float)Math.Sqrt(from.sqrMagnitude * to.sqrMagnitude);
-            if (denominator < 1E-15f) return 90f;
+            if (denominator < 1E-15f) return 0f;
             float dot = Mathf.Clamp(Dot(from, to) / denominator, -1f, 1f);
             return (float)Math.Acos(dot) * Mathf.Rad2Deg;
         }

@@ -42,12 +42,11 @@ namespace UnityEngine
 
         public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 
-        // Unsigned angle in degrees between the normalized vectors; a zero vector normalizes to zero, so
-        // the angle to it is 90 (the game's first-input tests, e.g. PlayerHold's pivot, rely on that).
+        // Unsigned angle in degrees, 0 when either vector is (almost) zero.
         public static float Angle(Vector3 from, Vector3 to)
         {
             float denominator = (float)Math.Sqrt(from.sqrMagnitude * to.sqrMagnitude);
-            if (denominator < 1E-15f) return 90f;
+            if (denominator < 1E-15f) return 0f;
             float dot = Mathf.Clamp(Dot(from, to) / denominator, -1f, 1f);
             return (float)Math.Acos(dot) * Mathf.Rad2Deg;
         }

@@ -49,7 +49,7 @@ namespace Assets.Scripts.Fight.Player.Action
 			Vector2 dir = this.player.logicPlayer.dir;
 			// Only a change of more than 45 degrees from the last accepted direction starts a new
 			// pivot, so small stick jitter is ignored.
-			if (dir != Vector2.zero && Vector2.Angle(dir, this.m_LastDir) > 45f)
+			if (dir != Vector2.zero && (this.m_LastDir == Vector2.zero || Vector2.Angle(dir, this.m_LastDir) > 45f))
 			{
 				this.m_LastDir = dir;
 				this.GetTargetAngle(dir);
