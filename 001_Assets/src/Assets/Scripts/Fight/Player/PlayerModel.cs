@@ -28,6 +28,8 @@ namespace Assets.Scripts.Fight.Player
         string m_PrefabPath;
         public GameObject modelObj;
         Dictionary<string, Transform> m_MBoneDic;
+        bool m_PrefabLoading;
+        int m_LoadVersion;
         public GameObject playerObj;
 
         public void Init()
@@ -42,6 +44,7 @@ namespace Assets.Scripts.Fight.Player
             if (modelName != skinName)
             {
                 m_LoadModelCount = 0;
+                m_LoadVersion++;
                 modelName = skinName;
                 m_OnLoadModel = onLoadModel;
                 m_OnLoadSkin = onLoadSkin;
@@ -70,18 +73,20 @@ namespace Assets.Scripts.Fight.Player
                     UnityEngine.Object.Destroy(modelObj);
                 }
                 m_PrefabPath = newPrefabPath;
+                m_PrefabLoading = true;
                 //加载原始模型
                 ResManager.Instance.Load(m_PrefabPath, ResItemType.AssetList,
                     delegate (ResLoadItem resItem)
                     {
                         // Asset loads complete asynchronously, so the bone dictionary and skin
                         // work start only from here.
+                        m_PrefabLoading = false;
                         modelObj = (GameObject)UnityEngine.Object.Instantiate(resItem.assetArr[0]);
                         modelObj.transform.parent = playerObj.transform;
                         InitBoneDict();
                     });
             }
-            else
+            else if (!m_PrefabLoading)
             {
                 LoadSkin();
             }
@@ -128,12 +133,15 @@ namespace Assets.Scripts.Fight.Player
         {
             // The six parts may finish in any order. OnLoadSkin stores them by arrival count, not
             // by part, and the combine order follows that.
-            ResManager.Instance.Load(string.Format("model/char/{0}/{1}", modelName, "body_equip.model"), ResItemType.AssetList, OnLoadSkin);
-            ResManager.Instance.Load(string.Format("model/char/{0}/{1}", modelName, "body_shoes.model"), ResItemType.AssetList, OnLoadSkin);
-            ResManager.Instance.Load(string.Format("model/char/{0}/{1}", modelName, "body_under.model"), ResItemType.AssetList, OnLoadSkin);
-            ResManager.Instance.Load(string.Format("model/char/{0}/{1}", modelName, "face_smile.model"), ResItemType.AssetList, OnLoadSkin);
-            ResManager.Instance.Load(string.Format("model/char/{0}/{1}", modelName, "head_equip.model"), ResItemType.AssetList, OnLoadSkin);
-            ResManager.Instance.Load(string.Format("model/char/{0}/{1}", modelName, "head_under.model"), ResItemType.AssetList, OnLoadSkin);
+            // Parts that arrive after a newer ChangeSkin are dropped.
+            var version = m_LoadVersion;
+            OnLoadFinsh onLoadPart = resItem => { if (version == m_LoadVersion) OnLoadSkin(resItem); };
+            ResManager.Instance.Load(string.Format("model/char/{0}/{1}", modelName, "body_equip.model"), ResItemType.AssetList, onLoadPart);
+            ResManager.Instance.Load(string.Format("model/char/{0}/{1}", modelName, "body_shoes.model"), ResItemType.AssetList, onLoadPart);
+            ResManager.Instance.Load(string.Format("model/char/{0}/{1}", modelName, "body_under.model"), ResItemType.AssetList, onLoadPart);
+            ResManager.Instance.Load(string.Format("model/char/{0}/{1}", modelName, "face_smile.model"), ResItemType.AssetList, onLoadPart);
+            ResManager.Instance.Load(string.Format("model/char/{0}/{1}", modelName, "head_equip.model"), ResItemType.AssetList, onLoadPart);
+            ResManager.Instance.Load(string.Format("model/char/{0}/{1}", modelName, "head_under.model"), ResItemType.AssetList, onLoadPart);
         }
 
         void OnLoadSkin(ResLoadItem resItem)
