@@ -93,7 +93,7 @@ namespace Assets.Scripts.Manager
                     // The drift allowed grows with the time since the last heartbeat, from 4 up to
                     // 15.
                     int checkGap = this.GetCheckGap();
-                    if ((Math.Abs((float)(this.m_ClientTimeStamp - this.m_StartclientTimeStamp - (this.m_ServerTimestamp - this.m_StartServerTimeStamp))) > checkGap))
+                    if ((Math.Abs((float)(this.m_ClientTimeStamp - this.m_StartclientTimeStamp - ((this.m_ServerTimestamp - this.m_StartServerTimeStamp) / TicksPerSecond))) > checkGap))
                     {
                         this.HandleCheat();
                     }
