@@ -50,7 +50,6 @@ namespace Assets.Scripts.SDK
 
             Global.sdkPlatform = SDKProxy.instance.getPlatformTag();
             Global.sdkPlatformId = int.Parse(SDKProxy.instance.getPlatformId());
-            Global.sdkPlatformId = 1;
             Global.rawFNPTag = SDKProxy.instance.getRawFNPTag();
             Global.rawFNPid = SDKProxy.instance.getRawFNPid();
             Global.sdkChannel = SDKProxy.instance.getSyChannel();
