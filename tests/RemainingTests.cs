@@ -81,6 +81,16 @@ namespace Tests
         }
 
         [Fact]
+        public void WithoutALogFileTheGameStillLogsIn()
+        {
+            // A file stands where the log folder goes, so the log file can't be made.
+            Directory.CreateDirectory(m_Persistent);
+            File.WriteAllText(Path.Combine(m_Persistent, "log"), string.Empty);
+            string output = Runner.RunStart(Login + "waitfor [Lua] login ok", m_Persistent);
+            Runner.Find(output, "[Lua] login ok");
+        }
+
+        [Fact]
         public void HeroSelectSetsTheMainHeroAndShowsItsModel()
         {
             // The model holder is the first child of the third panel on the middle layer (login, main menu, heroes).

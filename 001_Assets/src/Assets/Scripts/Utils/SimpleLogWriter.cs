@@ -30,13 +30,14 @@ namespace Assets.Scripts.Utils
                 // other readers open the file while it is held.
                 FileStream fs = new FileStream(logFile, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
                 m_Sw = new StreamWriter(fs);
-                // The handler is set only when the file opened. If it failed, the handler stays
-                // null and WriteLog will throw.
+                // The handler is set here when the file opened. If it failed, the catch sets it
+                // too, so console output still works without the file.
                 m_WriteHandler = Write;
             }
             catch (Exception e)
             {
                 Debug.LogError(e.Message);
+                m_WriteHandler = Write;
             }
         }
 
