@@ -18,9 +18,9 @@ namespace Assets.Scripts.Utils
 
         public static void TweenScaleLoop(Transform transform, Vector3 from, Vector3 to)
         {
-            // The tween always heads to the same target. After the first leg it has already
-            // arrived, so later one-second tweens show no motion.
-            transform.DOScale(to, 1).OnComplete(() => TweenScaleLoop(transform, from, to));
+            // The tween always heads to the same target. After each leg the scale is set back
+            // to from, so every one-second tween repeats the motion.
+            transform.DOScale(to, 1).OnComplete(() => { transform.localScale = from; TweenScaleLoop(transform, from, to); });
         }
         public static void TweenPositionPingPong(Transform transform, Vector3 from, Vector3 to)
         {
@@ -29,7 +29,7 @@ namespace Assets.Scripts.Utils
 
         public static void TweenPositionPingLoop(Transform transform, Vector3 from, Vector3 to)
         {
-            transform.DOMove(to, 1).OnComplete(() => TweenPositionPingLoop(transform, from, to));
+            transform.DOMove(to, 1).OnComplete(() => { transform.position = from; TweenPositionPingLoop(transform, from, to); });
         }
     }
 }
