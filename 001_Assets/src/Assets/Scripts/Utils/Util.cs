@@ -98,7 +98,7 @@ namespace Assets.Scripts.Utils
                 // Replays the current state of layer 0 from its default start, restarting each
                 // animator's current clip.
                 AnimatorStateInfo state = anim.GetCurrentAnimatorStateInfo(0);
-                anims[i].Play(state.shortNameHash);
+                anims[i].Play(state.shortNameHash, 0, 0f);
             }
         }
 
@@ -107,9 +107,14 @@ namespace Assets.Scripts.Utils
         /// </summary>
         public static bool IsPlayAnimation(this Animator animator, string animationName)
         {
-            // Only the first clip on layer 0 is checked. If no clip is playing, the [0] index
-            // throws.
-            AnimatorClipInfo clipInfo = animator.GetCurrentAnimatorClipInfo(0)[0];
+            // Only the first clip on layer 0 is checked. If no clip is playing, false is
+            // returned.
+            AnimatorClipInfo[] clipInfos = animator.GetCurrentAnimatorClipInfo(0);
+            if (clipInfos.Length == 0)
+            {
+                return false;
+            }
+            AnimatorClipInfo clipInfo = clipInfos[0];
             if (clipInfo.clip.name.EndsWith(animationName))
             {
                 return true;
@@ -122,7 +127,12 @@ namespace Assets.Scripts.Utils
         /// </summary>
         public static bool IsPlayAnimationLike(Animator animator, string animationName)
         {
-            AnimatorClipInfo clipInfo = animator.GetCurrentAnimatorClipInfo(0)[0];
+            AnimatorClipInfo[] clipInfos = animator.GetCurrentAnimatorClipInfo(0);
+            if (clipInfos.Length == 0)
+            {
+                return false;
+            }
+            AnimatorClipInfo clipInfo = clipInfos[0];
             if (clipInfo.clip.name.Contains(animationName))
             {
                 return true;
