@@ -16,15 +16,14 @@ namespace behaviac
 			private IInstanceMember _z = null;
 			public CInstanceConst_UnityEngine_Vector3(string typeName, string valueStr) : base(typeName, valueStr)
 			{
-				// The token list is read at indices 1 to 3, so index 0 is skipped and at least
-				// four tokens are required; a shorter list throws at construction rather than at
-				// run time.
+				// The token list is read at indices 0 to 2, so at least three tokens are
+				// required; a shorter list throws at construction rather than at run time.
 				System.Collections.Generic.List<string> parts = StringUtils.SplitTokensForStruct(valueStr);
 				// Each axis is stored as a float member so that Run can re-evaluate it against
 				// whichever agent is passed, rather than fixing the value at load.
-				this._x = (CInstanceMember<System.Single>)(AgentMeta.ParseProperty<System.Single>(parts[1]));
-				this._y = (CInstanceMember<System.Single>)(AgentMeta.ParseProperty<System.Single>(parts[2]));
-				this._z = (CInstanceMember<System.Single>)(AgentMeta.ParseProperty<System.Single>(parts[3]));
+				this._x = (CInstanceMember<System.Single>)(AgentMeta.ParseProperty<System.Single>(parts[0]));
+				this._y = (CInstanceMember<System.Single>)(AgentMeta.ParseProperty<System.Single>(parts[1]));
+				this._z = (CInstanceMember<System.Single>)(AgentMeta.ParseProperty<System.Single>(parts[2]));
 			}
 			/// <summary>
 			/// Recomputes all three axes on every call, so a component bound to an agent member
