@@ -6,9 +6,15 @@ public class DriverCommPaths {
     public static readonly string UrlListFilePath_ForIOS = "UrlList_IOS.txt";
     public static readonly string UrlListFilePath_ForOther = "UrlList.txt";
     /// <summary>
-    /// Always the Android file, whatever the platform the build runs on.
+    /// The file for the platform the build targets.
     /// </summary>
+#if UNITY_ANDROID
     public static readonly string UrlListFilePath = UrlListFilePath_ForAndroid;
+#elif UNITY_IOS
+    public static readonly string UrlListFilePath = UrlListFilePath_ForIOS;
+#else
+    public static readonly string UrlListFilePath = UrlListFilePath_ForOther;
+#endif
     public static readonly string DriverConfFilePath = "driver_conf";
 
     /// <summary>
