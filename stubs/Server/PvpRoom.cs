@@ -2,7 +2,7 @@
 // requested type (cs_10310 type: 1 = 1v1 on map 2001, 3 = 3v3 on map 2002, where clients take
 // locations 1 and 2 and AI players fill 3-6, each hosted by the client of its team). It sends the
 // map, roster and states, relays player and ball states, rules contested balls (first request
-// wins) and scores, runs the match clock and hands a dropped client's players to the other client,
+// wins) and scores, runs the match and possession clocks and hands a dropped client's players to the other client,
 // and back when it logs in again.
 using System;
 using System.Collections.Generic;
@@ -21,7 +21,9 @@ namespace Server
         private const int StartDelay = 3000;
         private const int RulingTime = 500;
         private const int Ready = 1, Jump = 2, Game = 3, Over = 5;
-        private const int Attach = 2, Shoot = 4;
+        private const int Attach = 2, Physics = 3, Shoot = 4;
+        // PlayerActionType.Dunk: a dunk sends no Shoot state, its ball goes straight to Physics.
+        private const int Dunk = 6;
 
         private readonly Dictionary<Session, int> m_Locations = new Dictionary<Session, int>();
         private readonly List<UnitInfo> m_Units = new List<UnitInfo>();
@@ -34,6 +36,8 @@ namespace Server
         private int m_ShotLocation;
         private bool m_ShotThree;
         private Timer m_Clock;
+        private Timer m_HoldClock;
+        private int m_Holder;
         private readonly int m_MapId;
         private uint m_Seed;
         private readonly Dictionary<string, int> m_Dropped = new Dictionary<string, int>();
@@ -110,6 +114,21 @@ namespace Server
             return new sc_10333 { location = location, type = type, all_time = Math.Max(0, m_EndTime - now), end_time = now + HoldTime, curr_time = now };
         }
 
+        /// <summary>
+        /// Tells every client who holds the ball and restarts the possession clock: HoldTime, after the
+        /// StartDelay of a new round.
+        /// </summary>
+        private void SendHold(int location, int type)
+        {
+            m_Holder = location;
+            ToAll(10333, Hold(location, type, Now()));
+            int due = HoldTime + (type == 1 || type == 4 ? StartDelay : 0);
+            if (m_HoldClock == null)
+                m_HoldClock = new Timer(_ => HoldTimeOut(), null, due, Timeout.Infinite);
+            else
+                m_HoldClock.Change(due, Timeout.Infinite);
+        }
+
         private void ToAll(int cmd, object msg)
         {
             foreach (Session s in m_Locations.Keys)
@@ -167,12 +186,19 @@ namespace Server
                         break;
                     case 10325:
                         BallState ball = Serializer.Deserialize<cs_10325>(new MemoryStream(body)).ball_state;
-                        if (ball != null && ball.ball_act == Shoot)
+                        if (ball != null && (ball.ball_act == Shoot || ball.ball_act == Physics && ball.p_act_type == Dunk))
                         {
                             m_ShotLocation = ball.p_location;
                             m_ShotThree = ball.is_three_point;
                         }
                         ToOthers(s, 10325, body);
+                        // A catch by the other team switches possession; a pass within the team keeps the clock.
+                        if (ball != null && ball.ball_act == Attach && m_Act == Game)
+                        {
+                            if (ball.p_location % 2 != m_Holder % 2)
+                                SendHold(ball.p_location, 3);
+                            m_Holder = ball.p_location;
+                        }
                         // A jump ball tipped to a teammate is caught, not picked up.
                         if (ball != null && ball.ball_act == Attach)
                             StartGame(ball.p_location);
@@ -202,7 +228,7 @@ namespace Server
                         break;
                     case 10336:
                         if (IsHost(s, m_ShotLocation))
-                            ToAll(10333, Hold(m_ShotLocation, 2, Now()));
+                            SendHold(m_ShotLocation, 2);
                         break;
                     case 10351:
                         Leave(s);
@@ -226,7 +252,7 @@ namespace Server
             m_Act = Game;
             m_EndTime = Now() + MatchTime;
             ToAll(10328, State(Game));
-            ToAll(10333, Hold(holder, 3, Now()));
+            SendHold(holder, 3);
             m_Clock = new Timer(_ => TimeOut(), null, MatchTime, Timeout.Infinite);
         }
 
@@ -242,8 +268,26 @@ namespace Server
             ToAll(10328, State(Game));
             // The other team starts the next round with the ball.
             int next = m_Units.First(u => u.location % 2 != m_ShotLocation % 2).location;
-            ToAll(10333, Hold(next, 4, Now()));
             m_ShotLocation = 0;
+            NextRound(next, 4);
+        }
+
+        /// <summary>
+        /// The holding team has kept the ball past its time (type 1): the other team starts the next round.
+        /// </summary>
+        private void HoldTimeOut()
+        {
+            lock (m_Lock)
+            {
+                if (m_Act == Game)
+                    NextRound(m_Units.First(u => u.location % 2 != m_Holder % 2).location, 1);
+            }
+        }
+
+        /// <summary>The next round's holder (type 4 after a score, 1 after a timeout); its start ball follows after StartDelay.</summary>
+        private void NextRound(int next, int type)
+        {
+            SendHold(next, type);
             new Timer(_ =>
             {
                 lock (m_Lock)
@@ -284,6 +328,8 @@ namespace Server
                 {
                     if (m_Clock != null)
                         m_Clock.Dispose();
+                    if (m_HoldClock != null)
+                        m_HoldClock.Dispose();
                     lock (s_Rooms)
                         s_Rooms.Remove(this);
                     return;
