@@ -57,7 +57,7 @@ namespace Tests
         [Fact]
         public void AnnouncementDownloadsAndShowsTheNotice()
         {
-            string output = Runner.RunStart(Login + "waitfor announce info\nscreen\n"
+            string output = Runner.RunStart(Login + "waitfor [Lua] ShowUI AnnounceView\nspeed 1\nwait 2\nscreen\n"
                 + "click UIRoot/UICanvas/HighLayer/Panel_Announce(Clone)/Close/Text", m_Persistent, Cdn);
             Runner.Find(output, "Content text=\"Welcome to the local server.\"", Runner.Find(output, "--- screen ---"));
             Runner.Find(output, "[Lua] HideUI AnnounceView");

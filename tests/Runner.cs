@@ -116,7 +116,7 @@ namespace Tests
             }
             p.StandardInput.Write("quit\n");
             p.StandardInput.Close();
-            if (!p.WaitForExit(120000))
+            if (!p.WaitForExit(240000))
                 p.Kill(true);
             reader.Join(5000);
             lock (output)

@@ -38,6 +38,7 @@ namespace Server
         private Timer m_Clock;
         private Timer m_HoldClock;
         private int m_Holder;
+        private readonly int[] m_SwapIndex = new int[2];
         private readonly int m_MapId;
         private uint m_Seed;
         private readonly Dictionary<string, int> m_Dropped = new Dictionary<string, int>();
@@ -267,7 +268,7 @@ namespace Server
             Console.WriteLine("[Server] score " + (blue ? "blue" : "red") + " +" + points + " " + m_Blue + ":" + m_Red);
             ToAll(10328, State(Game));
             // The other team starts the next round with the ball.
-            int next = m_Units.First(u => u.location % 2 != m_ShotLocation % 2).location;
+            int next = NextHolder(m_ShotLocation);
             m_ShotLocation = 0;
             NextRound(next, 4);
         }
@@ -280,8 +281,17 @@ namespace Server
             lock (m_Lock)
             {
                 if (m_Act == Game)
-                    NextRound(m_Units.First(u => u.location % 2 != m_Holder % 2).location, 1);
+                    NextRound(NextHolder(m_Holder), 1);
             }
+        }
+
+        /// <summary>The next player, in turn, of the team other than holder's (as the client's PvE rounds pick).</summary>
+        private int NextHolder(int holder)
+        {
+            int team = 1 - holder % 2;
+            List<UnitInfo> members = m_Units.Where(u => u.location % 2 == team).ToList();
+            m_SwapIndex[team] = (m_SwapIndex[team] + 1) % members.Count;
+            return members[m_SwapIndex[team]].location;
         }
 
         /// <summary>The next round's holder (type 4 after a score, 1 after a timeout); its start ball follows after StartDelay.</summary>
