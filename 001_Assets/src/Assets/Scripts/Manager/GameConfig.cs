@@ -61,7 +61,7 @@ namespace Assets.Scripts.Manager
         /// </summary>
         public void ParseXml(string xmlStr)
         {
-            MiniXml.SecurityParser parser = new MiniXml.SecurityParser();
+            Mono.Xml.SecurityParser parser = new Mono.Xml.SecurityParser();
             parser.LoadXml(xmlStr);
             SecurityElement xml = parser.ToXml();
             for (int i = 0; i < xml.Children.Count; i++)

@@ -1,4 +1,4 @@
-// Stand-in for the MiniXml SecurityParser (a small XML to System.Security.SecurityElement parser).
+// Stand-in for Mono.Xml's SecurityParser (a small XML to System.Security.SecurityElement parser).
 // .NET's SecurityElement.FromString has no parser (it returns null), so the tree is read with
 // System.Xml's XmlReader and built from SecurityElement nodes.
 using System.Collections.Generic;
@@ -6,7 +6,7 @@ using System.IO;
 using System.Security;
 using System.Xml;
 
-namespace MiniXml
+namespace Mono.Xml
 {
     public class SecurityParser
     {
