@@ -121,11 +121,11 @@ public class GameMain : SingletonMonoBehavior<GameMain>
                 try
                 {
                     MethodInfo method = typeof(Serializer).GetMethod("Deserialize", new Type[] { typeof(Stream) });
-                    MethodInfo info2 = method.MakeGenericMethod(new Type[]{type});
-                    object obj2 = info2.Invoke(null, new object[]{source});
+                    MethodInfo deserialize = method.MakeGenericMethod(new Type[]{type});
+                    object confList = deserialize.Invoke(null, new object[]{source});
                     // Add throws on a duplicate key; that exception is caught below, so the table
                     // is dropped and loading goes on.
-                    Singleton<ConfigManager>.Instance.confListDict.Add(s, obj2);
+                    Singleton<ConfigManager>.Instance.confListDict.Add(s, confList);
                 }
                 catch (Exception exception)
                 {

@@ -52,37 +52,37 @@ namespace Assets.Scripts.Manager
         {
             // The three bundles load separately with no completion order, so a play call can fail
             // until its own set has arrived.
-            string assetBundlePath = "audio/match.audio";
-            SingletonMonoBehavior<ResManager>.Instance.Load(assetBundlePath, ResItemType.AssetList, new OnLoadFinsh(this.OnLoadMatchSound), null);
-            string xml = "audio/guide.audio";
-            SingletonMonoBehavior<ResManager>.Instance.Load(xml, ResItemType.AssetList, new OnLoadFinsh(this.OnLoadGuideSound), null);
-            string str3 = "audio/ui.audio";
-            SingletonMonoBehavior<ResManager>.Instance.Load(str3, ResItemType.AssetList, new OnLoadFinsh(this.OnLoadUiSound), null);
+            string matchBundlePath = "audio/match.audio";
+            SingletonMonoBehavior<ResManager>.Instance.Load(matchBundlePath, ResItemType.AssetList, new OnLoadFinsh(this.OnLoadMatchSound), null);
+            string guideBundlePath = "audio/guide.audio";
+            SingletonMonoBehavior<ResManager>.Instance.Load(guideBundlePath, ResItemType.AssetList, new OnLoadFinsh(this.OnLoadGuideSound), null);
+            string uiBundlePath = "audio/ui.audio";
+            SingletonMonoBehavior<ResManager>.Instance.Load(uiBundlePath, ResItemType.AssetList, new OnLoadFinsh(this.OnLoadUiSound), null);
         }
 
         private void OnLoadGuideSound(ResLoadItem loadItem)
         {
-            foreach (UnityEngine.Object obj2 in loadItem.assetArr)
+            foreach (UnityEngine.Object asset in loadItem.assetArr)
             {
                 // Names are lowercased because every play call lowercases its lookup, which makes
                 // matching case-insensitive. Two clips that differ only in case make Add throw.
-                this.m_GuideSounds.Add(obj2.name.ToLower(), (UnityEngine.AudioClip)obj2);
+                this.m_GuideSounds.Add(asset.name.ToLower(), (UnityEngine.AudioClip)asset);
             }
         }
 
         private void OnLoadMatchSound(ResLoadItem loadItem)
         {
-            foreach (UnityEngine.Object obj2 in loadItem.assetArr)
+            foreach (UnityEngine.Object asset in loadItem.assetArr)
             {
-                this.m_MatchSounds.Add(obj2.name.ToLower(), (UnityEngine.AudioClip)obj2);
+                this.m_MatchSounds.Add(asset.name.ToLower(), (UnityEngine.AudioClip)asset);
             }
         }
 
         private void OnLoadUiSound(ResLoadItem loadItem)
         {
-            foreach (UnityEngine.Object obj2 in loadItem.assetArr)
+            foreach (UnityEngine.Object asset in loadItem.assetArr)
             {
-                this.m_UiSounds.Add(obj2.name.ToLower(), (UnityEngine.AudioClip)obj2);
+                this.m_UiSounds.Add(asset.name.ToLower(), (UnityEngine.AudioClip)asset);
             }
         }
 

@@ -69,17 +69,17 @@ namespace Assets.Scripts.Manager
         {
             if (!string.IsNullOrEmpty(val))
             {
-                int num2;
-                string[] strArray = StringUtil.ParseStringToArr(val);
-                int length = strArray.Length;
-                string[] strArray2;
+                int i;
+                string[] entries = StringUtil.ParseStringToArr(val);
+                int length = entries.Length;
+                string[] parts;
                 LocalData item = null;
-                for (num2 = 0; num2 < length; num2++)
+                for (i = 0; i < length; i++)
                 {
-                    strArray2 = strArray[num2].Split(new char[]{','});
+                    parts = entries[i].Split(new char[]{','});
                     item = new LocalData();
-                    item.key = strArray2[0];
-                    item.val = strArray2[1];
+                    item.key = parts[0];
+                    item.val = parts[1];
                     this.m_LocalDataList.Add(item);
                 }
             }
@@ -102,8 +102,8 @@ namespace Assets.Scripts.Manager
                 string path = Path.Combine(this.m_LocalDataPath, "data.txt");
                 if (File.Exists(path))
                 {
-                    string str3 = File.ReadAllText(path, Encoding.UTF8);
-                    this.PraseData(str3);
+                    string text = File.ReadAllText(path, Encoding.UTF8);
+                    this.PraseData(text);
                 }
             }
         }
@@ -114,20 +114,20 @@ namespace Assets.Scripts.Manager
             // empty list.
             if (this.m_LocalDataList != null)
             {
-                int num2;
+                int i;
                 StringBuilder builder = new StringBuilder();
                 int count = this.m_LocalDataList.Count;
-                for (num2 = 0; num2 < count; num2++)
+                for (i = 0; i < count; i++)
                 {
-                    if (num2 == (count - 1))
+                    if (i == (count - 1))
                     {
                         // The format writes entries as {key,val} joined by commas, which PraseData
                         // reads back through StringUtil.ParseStringToArr.
-                        builder.AppendFormat("{{{0},{1}}}", this.m_LocalDataList[num2].key, this.m_LocalDataList[num2].val);
+                        builder.AppendFormat("{{{0},{1}}}", this.m_LocalDataList[i].key, this.m_LocalDataList[i].val);
                     }
                     else
                     {
-                        builder.AppendFormat("{{{0},{1}}},", this.m_LocalDataList[num2].key, this.m_LocalDataList[num2].val);
+                        builder.AppendFormat("{{{0},{1}}},", this.m_LocalDataList[i].key, this.m_LocalDataList[i].val);
                     }
                 }
                 string path = Path.Combine(this.m_LocalDataPath, "data.txt");

@@ -102,19 +102,19 @@ namespace Assets.Scripts.Fight.Player
                 m_MBoneDic = null;
             }
             // If this bone root is missing, neither callback fires and no skin is loaded.
-            var tran1 = modelObj.transform.FindChild("Bone/Dummy001/Bip001");
-            if (tran1 != null)
+            var boneRoot = modelObj.transform.FindChild("Bone/Dummy001/Bip001");
+            if (boneRoot != null)
             {
-                var transForm1 = tran1.GetComponentsInChildren<Transform>(true);
-                var num1 = transForm1.Length;
-                m_MBoneDic = new Dictionary<string, Transform>(num1);
-                for (int i = 0; i < num1; i++)
+                var bones = boneRoot.GetComponentsInChildren<Transform>(true);
+                var boneCount = bones.Length;
+                m_MBoneDic = new Dictionary<string, Transform>(boneCount);
+                for (int i = 0; i < boneCount; i++)
                 {
-                    var name = transForm1[i].name;
+                    var name = bones[i].name;
                     // Duplicate bone names keep the first transform found.
                     if (!m_MBoneDic.ContainsKey(name))
                     {
-                        m_MBoneDic.Add(name, transForm1[i]);
+                        m_MBoneDic.Add(name, bones[i]);
                     }
                 }
                 if (m_OnLoadModel != null)
