@@ -127,7 +127,7 @@ namespace Assets.Scripts.Fight.Player.Action
 			Vector2 normDir = dir.normalized;
 			// Converts the stick direction to a compass heading where +y is 0 and +x is 90, e.g.
 			// (1,0) gives 90, (0,-1) gives 180.
-			float deltaAngle = Mathf.Acos(normDir.x) * 180f / 3.14159274f;
+			float deltaAngle = Mathf.Acos(normDir.x) * 180f / Mathf.PI;
 			if (normDir.y < 0f)
 			{
 				deltaAngle = 360f - deltaAngle;

@@ -104,7 +104,7 @@ namespace Assets.Scripts.Fight.Player.Action
 			float angle = 90f - this.player.transform.localEulerAngles.y;
 			angle = UnityEngine.Random.Range(angle - 30f, angle + 30f);
 			float speed = UnityEngine.Random.Range(0.8f, 1.2f);
-			Vector2 diff = new Vector2(Mathf.Cos(angle * 3.14159274f / 180f), Mathf.Sin(angle * 3.14159274f / 180f)) * speed;
+			Vector2 diff = new Vector2(Mathf.Cos(angle * Mathf.PI / 180f), Mathf.Sin(angle * Mathf.PI / 180f)) * speed;
 			Vector3 targetPosition = new Vector3(playerPosition.x + diff.x, 0f, playerPosition.z + diff.y);
 			return targetPosition;
 		}
