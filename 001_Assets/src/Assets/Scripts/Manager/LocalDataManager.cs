@@ -87,11 +87,8 @@ namespace Assets.Scripts.Manager
 
         private void ReadData()
         {
-            string str = string.Empty;
             this.m_LocalDataList = new List<LocalData>();
-            // Concatenating an empty string leaves the folder name as "LocalData" under
-            // persistentDataPath.
-            this.m_LocalDataPath = Path.Combine(Application.persistentDataPath, str + "LocalData");
+            this.m_LocalDataPath = Path.Combine(Application.persistentDataPath, "LocalData");
             if (!Directory.Exists(this.m_LocalDataPath))
             {
                 // A new folder has no data file yet, so the list starts empty.

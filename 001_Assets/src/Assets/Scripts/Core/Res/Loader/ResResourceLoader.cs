@@ -31,7 +31,6 @@ namespace Assets.Scripts.Core.Res.Loader
             }
             else if (loadInfo.resType == ResItemType.Bytes)
             {
-                var raw = Resources.Load(loadInfo.resPath);
                 var asset = Resources.Load(loadInfo.resPath) as TextAsset;
                 
                 yield return null;
