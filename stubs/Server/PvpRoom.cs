@@ -193,16 +193,15 @@ namespace Server
                             m_ShotThree = ball.is_three_point;
                         }
                         ToOthers(s, 10325, body);
-                        // A catch by the other team switches possession; a pass within the team keeps the clock.
-                        if (ball != null && ball.ball_act == Attach && m_Act == Game)
+                        if (ball != null && ball.ball_act == Attach)
                         {
-                            if (ball.p_location % 2 != m_Holder % 2)
+                            // A catch by the other team switches possession; a pass within the team keeps the clock.
+                            if (m_Act == Game && ball.p_location % 2 != m_Holder % 2)
                                 SendHold(ball.p_location, 3);
                             m_Holder = ball.p_location;
-                        }
-                        // A jump ball tipped to a teammate is caught, not picked up.
-                        if (ball != null && ball.ball_act == Attach)
+                            // A jump ball tipped to a teammate is caught, not picked up.
                             StartGame(ball.p_location);
+                        }
                         break;
                     case 10326:
                         int picker = Serializer.Deserialize<cs_10326>(new MemoryStream(body)).location;
