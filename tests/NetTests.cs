@@ -89,11 +89,13 @@ namespace Tests
         }
 
         [Fact]
-        public void ServerClosingTheConnectionReachesLua()
+        public void ServerClosingTheConnectionReachesLuaAndItsReconnectFails()
         {
             Process server = Runner.StartServer();
-            string output = Runner.RunStart(Login + "@stop\nwaitfor [Lua] connection closed", stop: server);
-            Runner.Find(output, "[Lua] connection closed", Runner.Find(output, "[Lua] login ok"));
+            string output = Runner.RunStart(Login + "@stop\nwaitfor [Lua] connection closed\nspeed 1\nwait 1\n"
+                + "click UIRoot/UICanvas/HighLayer/Panel_CommonTip(Clone)/BtnOk\nwaitfor [Lua] reconnect failed", stop: server);
+            int i = Runner.Find(output, "[Lua] connection closed", Runner.Find(output, "[Lua] login ok"));
+            Runner.Find(output, "[Log] [Lua] reconnect failed", Runner.Find(output, "[Lua] reconnecting", i));
         }
     }
 }

@@ -131,8 +131,8 @@ namespace Assets.Scripts.Core.Net
         /// </summary>
         public void Reconnect()
         {
-            // A reconnect already in progress is not restarted; Update clears the flag after about
-            // 3 seconds so another attempt becomes possible.
+            // A reconnect already in progress is not restarted; Update clears the flag about 3
+            // seconds after the last try so another attempt becomes possible.
             if (true != isReconnecting)
             {
                 isReconnecting = true;
@@ -279,8 +279,8 @@ namespace Assets.Scripts.Core.Net
 
         private void Update()
         {
-            // The reconnect flag times out after 3 seconds of frame time whatever the outcome, so
-            // Reconnect can be called again.
+            // The reconnect flag times out 3 seconds of frame time after the last try whatever the
+            // outcome, so Reconnect can be called again.
             if (isReconnecting)
             {
                 m_lastReconnectTime += UnityEngine.Time.deltaTime;
@@ -388,6 +388,7 @@ namespace Assets.Scripts.Core.Net
                     {
                         m_LastConnTime = Time.realtimeSinceStartup;
                         m_CurConnCount++;
+                        m_lastReconnectTime = 0;
                         m_NetSocket.ReConnect();
                     }
                 }
