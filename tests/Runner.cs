@@ -61,9 +61,9 @@ namespace Tests
             get { return s_NoAiData ?? (s_NoAiData = CopyData("Resources/behaviac")); }
         }
 
-        public static Process StartServer()
+        public static Process StartServer(string args = "")
         {
-            Process p = Spawn("Server.dll", string.Empty);
+            Process p = Spawn("Server.dll", args);
             string line;
             while ((line = p.StandardOutput.ReadLine()) != null && !line.Contains("cdn on"))
             {

@@ -201,14 +201,21 @@ public class Driver : SingletonMonoBehavior<Driver> {
                 true,
                 (WWW www) =>
                 {
-                    // Skips the first 3 bytes, the UTF-8 byte order mark; a body shorter than 3
-                    // bytes makes GetString throw.
-                    configContent = System.Text.Encoding.UTF8.GetString ( www.bytes , 3 , www.bytes.Length-3);
-                    isConfigDownloaded = true;
+                    // Drops the UTF-8 byte order mark when the file has one.
+                    configContent = System.Text.Encoding.UTF8.GetString ( www.bytes ).TrimStart('\uFEFF');
 
-                    // Flag is set before parsing, so a JSON parse exception still ends the wait
-                    // loop below.
-                    DriverGlobal.gameFirstData = JsonMapper.ToObject(configContent);
+                    // A body that is no JSON is a failed download: the flag stays unset and the
+                    // retry dialog is shown.
+                    try
+                    {
+                        DriverGlobal.gameFirstData = JsonMapper.ToObject(configContent);
+                    }
+                    catch (JsonException)
+                    {
+                        SDKProxy.instance.showConfirm("提示", "配置文件下载失败，请检查网络并重试(1000)", "重试", "退出", onDownloadConfigFile, new SDKProxy.callback(SDKProxy.instance.exit));
+                        return;
+                    }
+                    isConfigDownloaded = true;
 
                     loadView.UpdateProgress(20f);
                 },
