@@ -132,8 +132,11 @@ namespace Assets.Scripts.Fight.Player.Action
         public override void OnActionEnd()
         {
             base.OnActionEnd();
-            // Sent again on end, so the request may go out twice: at the catch and at the end.
-            ReqPickupResult();
+            // Sent on end only after the catch, never for a ball that was not attached.
+            if (m_HasAttachBall)
+            {
+                ReqPickupResult();
+            }
         }
     }
 }
